@@ -1,0 +1,18 @@
+using JalvaVio.Log;
+using JalvaVio.Public;
+using JalvaVio.UI.Settings;
+using System.Windows.Forms;
+
+namespace JalvaVio.UI.Settings
+{
+    public partial class LogSettingForm : Form
+    {
+        /// <summary>
+        /// The controls are bound to application settings, so edits apply immediately.
+        /// </summary>
+        public LogSettingForm()
+        {
+            InitializeComponent();
+        }
+    }
+}
