@@ -9,6 +9,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using RenbeTec.DevicePlugin.Common;
 using RenbeTec.DevicePlugin.Common.UI;
+using SeeSharpTools.JY.File;
 
 namespace RenbeTec.DevicePlugin.DAQSim
 {
@@ -40,7 +41,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
         const int      MaxChannelCount = 128;
 
         //录制写文件实例
-        Common.AnalogWaveformFile _analogWaveformRecordFile = null;
+        AnalogWaveformFile _analogWaveformRecordFile = null;
         string _JYAnalogWaveFormFilePath = "";
         bool _isSaved = false;
         int _recordInterval = 100;
@@ -657,10 +658,10 @@ namespace RenbeTec.DevicePlugin.DAQSim
                 _analogWaveformRecordFile.Close();
             }
 
-            _analogWaveformRecordFile = new Common.AnalogWaveformFile(_JYAnalogWaveFormFilePath, RenbeTec.DevicePlugin.Common.FileOperation.Create);
+            _analogWaveformRecordFile = new AnalogWaveformFile(_JYAnalogWaveFormFilePath, (SeeSharpTools.JY.File.FileOperation)RenbeTec.DevicePlugin.Common.FileOperation.Create);
 
-            _analogWaveformRecordFile.FileFormat = Common.FileFormat.Stream;            
-            _analogWaveformRecordFile.DataType = _aiTask.AIRawTask.RecordDataType;
+            _analogWaveformRecordFile.FileFormat = (SeeSharpTools.JY.File.FileFormat)Common.FileFormat.Stream;            
+            _analogWaveformRecordFile.DataType = (SeeSharpTools.JY.File.DataType)_aiTask.AIRawTask.RecordDataType;
             _analogWaveformRecordFile.ArchiveInformation.Author = "SPDAQSimulation";
             _analogWaveformRecordFile.DataStartTime = DateTime.Now;
             _analogWaveformRecordFile.ArchiveInformation.Description = this._aiTaskGlobalInfo.RecordDescription;
@@ -668,26 +669,26 @@ namespace RenbeTec.DevicePlugin.DAQSim
             // This count comes from the same selection that Apply used to fill AIRawTask.Channels,
             // so it matches the number of ChannelInfo entries added below.
             _analogWaveformRecordFile.NumberOfChannels = this._aiTaskGlobalInfo.Channels.Length;
-            _analogWaveformRecordFile.Channels = new List<Common.ChannelInfo>();
+            _analogWaveformRecordFile.Channels = new List<ChannelInfo>();
             foreach(var i in _aiTask.AIRawTask.Channels){
-                var ichannelInfo = new Common.ChannelInfo();
+                var ichannelInfo = new ChannelInfo();
                 ichannelInfo.Name = "AI" + i.ChannelID.ToString();
                 ichannelInfo.RangeHigh = i.Range;
                 // The range is symmetric about zero: a 5 V range is written as -5 to +5.
                 ichannelInfo.RangeLow = -i.Range;
 
-                if (this._analogWaveformRecordFile.DataType == Common.DataType.Int8)
+                if ((Common.DataType)this._analogWaveformRecordFile.DataType == Common.DataType.Int8)
                 {
                     // One count is range/127 for Int8. A 5 V range gives about 0.03937 V per
                     // count.
                     ichannelInfo.Scale = i.Range / 127.0;
                 }
-                else if (this._analogWaveformRecordFile.DataType == Common.DataType.Int16)
+                else if ((Common.DataType)this._analogWaveformRecordFile.DataType == Common.DataType.Int16)
                 {
                     // A 5 V range gives about 1.526e-4 V per count.
                     ichannelInfo.Scale = i.Range / 32767.0;
                 }
-                else if (this._analogWaveformRecordFile.DataType == Common.DataType.Int32)
+                else if ((Common.DataType)this._analogWaveformRecordFile.DataType == Common.DataType.Int32)
                 {
                     ichannelInfo.Scale = i.Range / 2147483647.0;
                 }
@@ -877,8 +878,8 @@ namespace RenbeTec.DevicePlugin.DAQSim
             RecordMode a=(RecordMode)Enum.Parse(typeof(RecordMode), this.comboBoxRecordType.Text, true);
             switch (a)
             {
-                case RecordMode.Limited:
-                    // The duration is editable only for Limited recording.
+                case RecordMode.Finite:
+                    // The duration is editable only for Finite recording.
                     this._guiNumericUpDownTimeSetting.Enabled = true;
                     break;
                 default:

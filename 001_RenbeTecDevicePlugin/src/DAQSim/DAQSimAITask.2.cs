@@ -219,7 +219,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
                 // Waits until a full block has been produced before reading. Otherwise it sleeps
                 // 50 ms and checks again.
                 dpNum = AvailableSamples;
-                if (Record.Mode == RecordMode.Replace)
+                if (Record.Mode == RecordMode.Finite)
                 {
                     if (dpNum >= (ulong)SamplesToAcquire)
                     {

@@ -75,6 +75,15 @@ namespace RenbeTec.DevicePlugin.DAQSim
             _availableSamples = 0;
         }
         /// <summary>
+        /// Interleaved form of the read above: samples one after another, one byte per channel.
+        /// </summary>
+        public void ReadData(ref byte[] dataBuffer, uint samplesToAcquire, int timeOut = 10000)
+        {
+            var block = new byte[dataBuffer.Length / Channels.Count, Channels.Count];
+            ReadData(ref block, samplesToAcquire, timeOut);
+            Buffer.BlockCopy(block, 0, dataBuffer, 0, block.Length);
+        }
+        /// <summary>
         /// If mapping throws, for example Pattern mode with no SignalBuffer, the flag is never set
         /// and the task stays unstarted.
         /// </summary>

@@ -347,7 +347,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
                     }
                     // A block is read only once it can be filled completely, so every queued array
                     // holds exactly samplesPerChannels rows.
-                    if (_diTask.GetAvailableSamples() < samplesPerChannels)
+                    if (_diTask.GetAvailableSamples() < (ulong)samplesPerChannels)
                     {
                         continue;
                     }
@@ -399,7 +399,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
                     {
                         continue;
                     }
-                    if (_diTask.GetAvailableSamples() < sampleBuffer.GetLength(0x00000000))
+                    if (_diTask.GetAvailableSamples() < (ulong)sampleBuffer.GetLength(0x00000000))
                     {
                         continue;
                     }
