@@ -9,13 +9,9 @@ using RenbeTec.GUI.Public;
 using System.Linq;
 using System.Text.RegularExpressions;
 using JalvaVio.Properties;
-using RenbeTec.Public.Util;
 using RenbeTec.Public.Struct;
-using RenbeTec.Public.Ex;
 using WeifenLuo.WinFormsUI.Docking;
 using RenbeTec.GUI;
-using RenbeTec.GUI.Public.Interface;
-using RenbeTec.DevicePlugin.Actuator.Ex;
 
 namespace JalvaVio
 {

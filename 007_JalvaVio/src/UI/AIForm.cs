@@ -9,10 +9,10 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using WeifenLuo.WinFormsUI.Docking;
-using DB = JalvaVio.DB.Models;
-
 namespace JalvaVio.UI
 {
+    using DB = JalvaVio.DB.Models;
+
     public partial class AIForm : DockContent, IHasDockPanel, ILayout
     {
         private Tuple<string, string, string> _deviceInfo;

@@ -533,7 +533,7 @@ namespace JalvaVio.UI
                         var refRef = res;
                         if (_preprocessPluginManager.ExpressFilterEnabled)
                         {
-                            _preprocessPluginManager.ExpressFilter.Process(res, out outVoltageData);
+                            _preprocessPluginManager.ExpressFilter.Process(res, ref outVoltageData);
                             refRef = outVoltageData;
                         }
                         lock (_allSignalAnalysisViews)
@@ -550,7 +550,7 @@ namespace JalvaVio.UI
                         var refRef = catchRef;
                         if (_preprocessPluginManager.ExpressFilterEnabled)
                         {
-                            _preprocessPluginManager.ExpressFilter.Process(catchRef, out outVoltageData);
+                            _preprocessPluginManager.ExpressFilter.Process(catchRef, ref outVoltageData);
                             refRef = outVoltageData;
                         }
                         lock (_allSignalAnalysisViews)

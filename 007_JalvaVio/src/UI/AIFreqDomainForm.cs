@@ -58,8 +58,8 @@ namespace JalvaVio.UI
         {
             this.splitContainer.SetHorizontalSplitter(0.6);
 
-            this.aiTopDataPanel.SetStyle(nameof(SpectrumView));
-            this.aiBottomDataPanel.SetStyle(nameof(JalvaVio.UI.DataVisualizer.SignalAnalysisView));
+            this.aiTopDataPanel.SetStyle("SpectrumView");
+            this.aiBottomDataPanel.SetStyle("SignalAnalysisView");
             this.aiBottomDataPanel.DataVisualizer.SetOption(new Dictionary<string, object> { { "Funcs", _funcs } });
 
             // Closing disposes this form instead of hiding it.
@@ -87,7 +87,7 @@ namespace JalvaVio.UI
             _drawer = new WinformDrawer().Init(drawer => {
                 drawer.IsVertical = true;
                 drawer.SplitterDistance = 60;
-                drawer.DrawerOnLeft = true;
+                drawer.DrawerOnTopOrLeft = true;
                 drawer.Expanded = false;
             }).SetContent(splitContainer, plotPanel);
 

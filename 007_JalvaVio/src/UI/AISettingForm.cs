@@ -1,4 +1,4 @@
-using AIFormPlus;
+using AIFormPlusSetting = JalvaVio.UI.AIFormPlus.AIFormPlusSetting;
 using System;
 using System.Windows.Forms;
 

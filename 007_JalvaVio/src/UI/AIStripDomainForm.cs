@@ -119,7 +119,7 @@ namespace JalvaVio.UI
                 {
                     drawer.IsVertical = true;
                     drawer.SplitterDistance = 60;
-                    drawer.DrawerOnLeft = true;
+                    drawer.DrawerOnTopOrLeft = true;
                     drawer.Expanded = false;
                 })
                 .SetContent(this.splitContainer, panel);

@@ -1,4 +1,3 @@
-using JalvaVio.Public;
 using JalvaVio.UI.DataVisualizer;
 using System;
 using System.Collections.Generic;
@@ -108,7 +107,7 @@ namespace JalvaVio.UI
             {
                 drawer.IsVertical = true;
                 drawer.SplitterDistance = 60;
-                drawer.DrawerOnLeft = true;
+                drawer.DrawerOnTopOrLeft = true;
                 drawer.Expanded = false;
             }).SetContent(splitContainer, channelSelectionPanel);
 

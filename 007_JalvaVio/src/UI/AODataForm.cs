@@ -1,4 +1,3 @@
-using JalvaVio.Public;
 using JalvaVio.UI.DataVisualizer;
 using WeifenLuo.WinFormsUI.Docking;
 

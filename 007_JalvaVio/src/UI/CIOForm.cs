@@ -1,7 +1,6 @@
 using RenbeTec.DevicePlugin.Actuator;
 using RenbeTec.EventLogger;
 using RenbeTec.GUI.Public;
-using RenbeTec.Public.Struct.DAQ.Config;
 using JalvaVio.Plugin;
 using JalvaVio.Properties;
 using System;

@@ -1,7 +1,4 @@
-using JalvaVio.Public;
 using JalvaVio.UI.DataVisualizer;
-using JalvaVio.Drivers;
-using JalvaVio.Helper;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Xml;

@@ -1,10 +1,14 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace JalvaVio.UI
 {
-    internal class DockPanelUtil
+    internal static class DockPanelUtil
     {
         internal static void ShowDockContent(DockPanel dockPanel, DockContent dockContent, DockState dockState = DockState.Document)
         {
@@ -17,6 +21,53 @@ namespace JalvaVio.UI
         internal static void ShowDockContent(IHasDockPanel dockPanel, DockContent dockContent, DockState dockState = DockState.Document)
         {
             dockPanel.ShowDockContent(dockContent, dockState);
+        }
+
+        /// <summary>
+        /// Shows the form registered under formKey, made through FormUtil.GetForm when missing.
+        /// </summary>
+        internal static void ShowDockContent(this IHasDockPanel dockPanel, string formType, string formKey)
+        {
+            dockPanel.ShowDockContent(FormUtil.GetForm(formType, formKey) as DockContent);
+        }
+
+        /// <summary>
+        /// The panel's layout XML; the node of each ILayout content carries that content's key.
+        /// </summary>
+        internal static string SaveLayoutAsString(DockPanel dockPanel)
+        {
+            var stream = new MemoryStream();
+            dockPanel.SaveAsXml(stream, Encoding.UTF8);
+            var doc = new XmlDocument();
+            doc.Load(new MemoryStream(stream.ToArray()));
+            // Content nodes are written in the order of dockPanel.Contents.
+            var nodes = doc.SelectNodes("//Contents/Content");
+            for (int i = 0; i < nodes.Count; i++)
+            {
+                (dockPanel.Contents[i] as ILayout)?.UpdateSelfXmlNode(nodes[i]);
+            }
+            return doc.OuterXml;
+        }
+
+        /// <summary>
+        /// Restores a layout saved by SaveLayoutAsString; each keyed content is the form FormUtil
+        /// holds (or makes) under its key, and contents without a key are left out.
+        /// </summary>
+        internal static void LoadLayoutFromString(DockPanel dockPanel, string formType, string layoutKey, string layoutValue)
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml(layoutValue);
+            var keys = new Queue<string>(doc.SelectNodes("//Contents/Content").Cast<XmlNode>().Select(n => n.Attributes["KEY"]?.Value));
+            using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(layoutValue)))
+            {
+                // Called once per content node, in node order; the persist string is the content's
+                // full type name.
+                dockPanel.LoadFromXml(stream, persistString =>
+                {
+                    var key = keys.Dequeue();
+                    return key == null ? null : FormUtil.GetForm(persistString.Split('.').Last(), key) as IDockContent;
+                });
+            }
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using RenbeTec.GUI.SignalAnalysisView;
 using RenbeTec.GUI.WaveformFileViewer;
 using JalvaVio.Plugin;
 using JalvaVio.Properties;
-using JYUtil;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

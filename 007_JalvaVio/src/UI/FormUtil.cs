@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace JalvaVio.UI
 {
@@ -19,6 +21,23 @@ namespace JalvaVio.UI
                 return _formMap[formKey];
             }
             return null;
+        }
+
+        /// <summary>
+        /// Gets the form registered under formKey, or makes one of the named type (a form class of
+        /// JalvaVio.UI, or a plain DockContent), registers it and lets an ILayout form set itself up
+        /// from the key.
+        /// </summary>
+        public static Form GetForm(string formType, string formKey)
+        {
+            var form = GetForm(formKey);
+            if (form != null)
+                return form;
+            var type = formType == nameof(DockContent) ? typeof(DockContent) : Type.GetType("JalvaVio.UI." + formType);
+            form = (Form)Activator.CreateInstance(type);
+            AddForm(formKey, form);
+            (form as ILayout)?.InitSelf(formKey);
+            return form;
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace JalvaVio.UI
 {
-    internal class SplitContainerUtil
+    internal static class SplitContainerUtil
     {
         /// <summary>
         /// The left panel gets this share of the width, truncated; e.g. width 800 with ratio 0.25
@@ -29,7 +29,7 @@ namespace JalvaVio.UI
             splitContainer.SplitterDistance = leftWidth;
         }
 
-        internal static void SetHorizontalSplitter(SplitContainer splitContainer, double topRatio)
+        internal static void SetHorizontalSplitter(this SplitContainer splitContainer, double topRatio)
         {
             // Same as above for height; e.g. height 600 with ratio 0.4 gives 240.
             double h = splitContainer.Height * topRatio;

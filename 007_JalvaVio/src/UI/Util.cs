@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace JalvaVio.UI
 {
-    public class Util
+    public static class Util
     {
         /// <summary>
         /// Windows message that turns a window's redrawing off or on.
@@ -41,7 +41,7 @@ namespace JalvaVio.UI
         /// Invoke blocks until the action has run on the UI thread. Every exception, from the call
         /// or from the action, is swallowed.
         /// </summary>
-        public static void ControlCrossThreadInvoke(Control control, Action action)
+        public static void ControlCrossThreadInvoke(this Control control, Action action)
         {
             try
             {
@@ -59,7 +59,7 @@ namespace JalvaVio.UI
         /// <summary>
         /// Starts at the parent, not the control itself, and checks at most maxDepth ancestors.
         /// </summary>
-        public static T FindInAncestor<T>(Control beginningControl, int maxDepth = 30) where T : Control
+        public static T FindInAncestor<T>(this Control beginningControl, int maxDepth = 30) where T : Control
         {
             Control target = beginningControl.Parent;
             for (int i = 0; target != null && i < maxDepth; i++, target = target.Parent)

@@ -10,6 +10,8 @@ using JalvaVio.Data;
 
 namespace JalvaVio.UI.DataVisualizer
 {
+    using Settings = JalvaVio.Properties.Settings;
+
     class DVChartView : IAIDataVisualizer
     {
         /// <summary>

@@ -266,7 +266,7 @@ namespace JalvaVio.UI.DataVisualizer
                         dutyCycle = double.NaN;
                         if (_funcs != null && _funcs.Contains("PeakFreq"))
                         {
-                            WaveformMeasurements.PulseMeasurement(channelData, dt, highLowStateSetting, PulsePolarity.Positive, middleReference, cycleNumber, out period, out pulseWidth, out dutyCycle, out PulseMeasurementInfo info);
+                            WaveformMeasurements.PulseMeasurement(channelData, dt, highLowStateSetting, PulsePolarity.High, middleReference, cycleNumber, out period, out pulseWidth, out dutyCycle, out PulseMeasurementInfo info);
                             double span0 = (DateTime.Now - time3).TotalMilliseconds;
                             Console.WriteLine(string.Format("PulseMeasurement: {0}", span0));
                         }

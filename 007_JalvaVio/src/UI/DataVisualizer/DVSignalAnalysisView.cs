@@ -13,6 +13,8 @@ using SeeSharpTools.JY.DSP.Measurements;
 
 namespace JalvaVio.UI.DataVisualizer
 {
+    using Settings = JalvaVio.Properties.Settings;
+
     /// <summary>
     /// This visualizer shows one row of THD, THD+N, SFDR, SNR and ENOB per selected AI channel.
     /// Work is done on a thread-pool task, and the grid is touched only through invokes on the UI
@@ -319,7 +321,7 @@ namespace JalvaVio.UI.DataVisualizer
                 pulseReferenceLevel.High = 0.9;
                 pulseReferenceLevel.Low = 0.1;
                 pulseReferenceLevel.Middle = 0.5;
-                pulseReferenceLevel.Unit = PulseReferenceUnit.Percent;
+                pulseReferenceLevel.Unit = PulseReferenceUnit.Percentage;
 
                 List<object[]> dataList = new List<object[]>();
                 int index = 0;

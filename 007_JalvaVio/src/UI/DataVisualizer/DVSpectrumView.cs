@@ -9,6 +9,8 @@ using System.Threading.Tasks;
 
 namespace JalvaVio.UI.DataVisualizer
 {
+    using Settings = JalvaVio.Properties.Settings;
+
     class DVSpectrumView : IAIDataVisualizer
     {
         /// <summary>

@@ -3,8 +3,6 @@ using System.Linq;
 using JalvaVio.Data;
 using JalvaVio.UI;
 using SeeSharpTools.JY.GUI;
-using SeeSharpTools.JY.GUI.Spectrum;
-using SeeSharpTools.JY.GUI.View;
 using System.Windows.Forms;
 using System.Threading.Tasks;
 

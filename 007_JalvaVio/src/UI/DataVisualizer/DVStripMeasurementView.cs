@@ -298,7 +298,7 @@ namespace JalvaVio.UI.DataVisualizer
                     {
                         if (_funcs != null && _funcs.Contains("PeakFreq"))
                         {
-                            WaveformMeasurements.PulseMeasurement(sampleData, dt, setting, PulsePolarity.Positive, refLevel, cycleNumber, out period, out pulseWidth, out dutyCycle, out info);
+                            WaveformMeasurements.PulseMeasurement(sampleData, dt, setting, PulsePolarity.High, refLevel, cycleNumber, out period, out pulseWidth, out dutyCycle, out info);
                             var t2 = DateTime.Now;
                             var span = (t2 - t1).TotalMilliseconds;
                             Console.WriteLine($"PulseMeasurement: {span}");

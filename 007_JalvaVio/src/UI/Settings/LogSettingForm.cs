@@ -1,5 +1,3 @@
-using JalvaVio.Log;
-using JalvaVio.Public;
 using JalvaVio.UI.Settings;
 using System.Windows.Forms;
 
