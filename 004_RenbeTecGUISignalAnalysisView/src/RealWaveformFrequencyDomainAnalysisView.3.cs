@@ -17,16 +17,11 @@ using RenbeTec.Public.Struct;
 using RenbeTec.GUI.SignalAnalysisView.Sub_Form;
 
 using SeeSharpTools.JY.DSP.Fundamental;
-using SeeSharpTools.JY.DSP.Utility.FunctionCalculation;
 using static RenbeTec.GUI.SignalAnalysisView.RealWaveformFrequencyDomainAnalysisView;
 
 using System.Text.Json;
 using SeeSharpTools.JY.ArrayUtility;
-using SeeSharpTools.JY.DSP.Measurements.HarmonicyAnalysis;
-using SeeSharpTools.JY.DSP.Measurements.NoiseAnalysis;
-using SeeSharpTools.JY.DSP.Measurements.ChannelSkew;
 using System.Drawing.Drawing2D;
-using System.Windows.Forms.DataVisualization.Charting;
 using System.Text.RegularExpressions;
 using System.Diagnostics.Eventing.Reader;
 
@@ -36,8 +31,6 @@ namespace RenbeTec.GUI.SignalAnalysisView
     {
 
         #region Event Handler of General configuration
-        // Number of fixed columns in the harmonic result table.
-        private  int HarmonicResultTableFixNumOfColumns = 5;
         private void RealWaveformFrqeuencyDomainAnalysisView_Load(object sender, EventArgs e)
         {
 
@@ -240,8 +233,8 @@ namespace RenbeTec.GUI.SignalAnalysisView
                 return;
             // The config is updated first because the column target below is derived from it.
             _frequencyDomainConfig.HarmonicAnalysis.HighestHarmonicValue = (int)_guiHighestHarmonicNumber.Value;
-            // The table has 5 fixed columns and then one column per harmonic from H2 upward. A
-            // highest harmonic N therefore needs N-1 extra columns; N = 5 gives H2..H5 and 9
+            // The table has 8 fixed columns and then one column per harmonic from H2 upward. A
+            // highest harmonic N therefore needs N-1 extra columns; N = 5 gives H2..H5 and 12
             // columns in total.
             int lastNum = _guiHarmonicAnalysisResult.Columns.Count- HarmonicResultTableFixNumOfColumns;
             int targetNum = _frequencyDomainConfig.HarmonicAnalysis.HighestHarmonicValue -1;

@@ -8,18 +8,14 @@ using System.Linq;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Windows.Forms;
-using RenbeTec.AI;
-using RenbeTec.AI.Configurations;
 using RenbeTec.GUI.Public;
 using RenbeTec.Public.Struct;
 using SeeSharpTools.JY.ArrayUtility;
 using SeeSharpTools.JY.DSP.Fundamental;
-using SeeSharpTools.JY.DSP.Measurements.MeasurementResults;
 using SeeSharpTools.JY.DSP.Utility;
 using SeeSharpTools.JY.File;
 using SeeSharpTools.JY.GUI;
 using WeifenLuo.WinFormsUI.Docking;
-using static RenbeTec.AI.Configurations.RealWaveformFrequencyAnalysisConfigurations;
 using HarmonicAnalysis = SeeSharpTools.JY.DSP.Measurements.HarmonicAnalysis;
 
 namespace RenbeTec.GUI.SignalAnalysisView

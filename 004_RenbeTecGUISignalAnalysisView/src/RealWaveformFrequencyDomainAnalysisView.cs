@@ -44,8 +44,6 @@ namespace RenbeTec.GUI.SignalAnalysisView
         private FrequencyDomainConfig _frequencyDomainConfig;
         private AIFrequencyDomainExceptionHolder _exceptionHolder;
 
-        private bool isToneLoardSetting = false;
-
         private List<double> frequencyList;
 
         // 布局信息
@@ -58,10 +56,6 @@ namespace RenbeTec.GUI.SignalAnalysisView
         private CancellationTokenSource _cancellationTokenSource;
         private ConcurrentQueue<double[,]> _emptyTrucks;
         private ConcurrentQueue<double[,]> _dataTrucks;
-        /// <summary>
-        /// 引擎名称
-        /// </summary>
-        private static readonly string MyEngineName = "FrequencyDomainAnalysisProcessEngine";
 #endregion
 
 #region Controls

@@ -1195,7 +1195,7 @@ namespace RenbeTec.GUI.SignalAnalysisView
                 double lowLevel = 0; // 低电平
                 // Edge timing uses the 10 %, 50 % and 90 % points of each transition relative to
                 // the high and low levels.
-                PulseReferenceLevel pulseReferenceLevel = new PulseReferenceLevel() { High = 0.9, Low = 0.1, Middle = 0.5, Unit = PulseReferenceUnit.Percent };
+                PulseReferenceLevel pulseReferenceLevel = new PulseReferenceLevel() { High = 0.9, Low = 0.1, Middle = 0.5, Unit = PulseReferenceUnit.Percentage };
                 // Sample spacing in seconds. For example, 1 MS/s gives 1e-6. This is fixed for the
                 // whole run, so a new sample rate takes effect only after a restart.
                 double deltaTime = 1 / _sampleRate;
