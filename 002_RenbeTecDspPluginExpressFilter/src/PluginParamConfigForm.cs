@@ -24,6 +24,7 @@ namespace RenbeTec.DspPlugin.ExpressFilter
         private bool _loading;
 
         private readonly ListBox _processorList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        private readonly Panel _editor = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
         private readonly TableLayoutPanel _fields = Table();
         private readonly TextBox _name = new TextBox();
         private readonly CheckBox _enabled = new CheckBox();
@@ -84,13 +85,8 @@ namespace RenbeTec.DspPlugin.ExpressFilter
             AddRow(_classicPanel, "Passband ripple (dB)", _passbandRipple);
             AddRow(_classicPanel, "Stopband rejection (dB)", _stopbandRejection);
             AddRow(_classicPanel, "Sample rate", _classicSampleRate);
-            foreach (var panel in new[] { _iirPanel, _firPanel, _classicPanel })
-            {
-                _fields.Controls.Add(panel);
-                _fields.SetColumnSpan(panel, 2);
-            }
-            _fields.Dock = DockStyle.Fill;
-            _fields.AutoScroll = true;
+            // Docked to the top in reverse order: the common fields, then the filter type's own fields.
+            _editor.Controls.AddRange(new Control[] { _iirPanel, _firPanel, _classicPanel, _fields });
 
             var add = new Button { Text = "Add" };
             var remove = new Button { Text = "Remove" };
@@ -107,7 +103,7 @@ namespace RenbeTec.DspPlugin.ExpressFilter
             AcceptButton = ok;
             CancelButton = cancel;
 
-            Controls.Add(_fields);
+            Controls.Add(_editor);
             Controls.Add(listPanel);
             Controls.Add(dialogButtons);
 
@@ -191,7 +187,7 @@ namespace RenbeTec.DspPlugin.ExpressFilter
         {
             _loading = true;
             _current = processor;
-            _fields.Enabled = processor != null;
+            _editor.Enabled = processor != null;
             if (processor != null)
             {
                 _name.Text = processor.Name;
@@ -282,7 +278,7 @@ namespace RenbeTec.DspPlugin.ExpressFilter
 
         private static TableLayoutPanel Table()
         {
-            return new TableLayoutPanel { ColumnCount = 2, AutoSize = true };
+            return new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Dock = DockStyle.Top };
         }
 
         private static void AddRow(TableLayoutPanel table, string label, Control control)
