@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text.Json;
 using System.Text.Json.Nodes;
+using System.Windows.Forms;
 using RenbeTec.DspPlugin.ExpressFilter;
 using SeeSharpTools.JY.DSP.Utility.Filter1D;
 using Xunit;
@@ -157,6 +158,52 @@ namespace JalvaVio.Tests
                 Assert.EndsWith("Load From File Fail : " + path, ex.Message);
             }
             Assert.Equal(new[] { "AI0_LP" }, plugin.CommitDataNames(new[] { "AI0" }));
+        }
+        /// <summary>Opens the dialog as the Preprocess button does, and lets edit act on it once shown.</summary>
+        static void ShowDialog(ExpressFilterPlugin plugin, Action<Func<string, Control>> edit, string button)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<Form>().LastOrDefault(f => f.Visible);
+                if (form == null) { return; }
+                timer.Stop();
+                // A field is the control right after its label.
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.OfType<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+                edit(label =>
+                {
+                    var caption = all(form).First(c => c is Label && c.Text == label);
+                    return caption.Parent.Controls[caption.Parent.Controls.IndexOf(caption) + 1];
+                });
+                all(form).OfType<Button>().Single(b => b.Text == button).PerformClick();
+            };
+            timer.Start();
+            plugin.ShowConfigDialog();
+            timer.Dispose();
+        }
+
+        [Fact]
+        public void DialogOkKeepsTheEditsWithNewCoefficientsAndCancelDropsThem()
+        {
+            var plugin = Plugin(Settings(false, Processor("LP", "0")));
+            Action<Func<string, Control>> edit = field =>
+            {
+                field("Target channels").Text = "1";
+                ((ComboBox)field("Filter type")).SelectedItem = "IIR";
+                ((NumericUpDown)field("Low cutoff frequency")).Value = 0.05m;
+            };
+            ShowDialog(plugin, edit, "Cancel");
+            Assert.Equal(new[] { "AI0_LP", "AI1" }, plugin.CommitDataNames(new[] { "AI0", "AI1" }));
+
+            ShowDialog(plugin, edit, "OK");
+            Assert.Equal(new[] { "AI0", "AI1_LP" }, plugin.CommitDataNames(new[] { "AI0", "AI1" }));
+            // The built-in IIR passes 0.2 of the sample rate; redesigned with its stopband from 0.05 it must not.
+            var block = Block(2000, i => Tone(0.2, i), i => Tone(0.2, i));
+            double[,] processed = null;
+            plugin.Process(block, ref processed);
+            Assert.True(Enumerable.Range(500, 1500).Max(i => Math.Abs(processed[i, 1])) < 0.01);
+            Assert.Equal(block[700, 0], processed[700, 0]);
         }
     }
 }
