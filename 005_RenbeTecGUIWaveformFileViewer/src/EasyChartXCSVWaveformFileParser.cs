@@ -136,6 +136,16 @@ namespace RenbeTec.GUI.WaveformFileViewer
     }
 
     /// <summary>
+    /// What the first column of a chart-export file holds: the sample index (0, 1, 2, ...) or
+    /// the time of each sample.
+    /// </summary>
+    public enum CoordinateMode
+    {
+        Index,
+        Time,
+    }
+
+    /// <summary>
     /// 解析结果数据结构
     /// </summary>
     public class ParsedData
