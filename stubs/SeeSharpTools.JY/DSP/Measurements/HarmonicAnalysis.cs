@@ -2,7 +2,6 @@
 // Everything works on the 7-term Blackman-Harris power spectrum of the whole record (MathNet FFT).
 using System;
 using System.Linq;
-using MathNet.Numerics;
 using SeeSharpTools.JY.DSP.Fundamental;
 
 namespace SeeSharpTools.JY.DSP.Measurements
@@ -99,17 +98,23 @@ namespace SeeSharpTools.JY.DSP.Measurements
                 last = Math.Min(power.Length - 1, (int)Math.Floor((frequency + half) / df));
             }
             detectedFrequency = Centroid(power, PeakLine(power, first, last)) * df;
-            SineFit(x, dt, detectedFrequency, out amplitude, out phase);
+            ToneAt(x, window, dt, detectedFrequency, out amplitude, out phase);
         }
 
-        /// <summary>Least-squares fit of c + a·cos(wt) + b·sin(wt) at a known frequency.</summary>
-        internal static void SineFit(double[] x, double dt, double frequency, out double amplitude, out double phase)
+        /// <summary>
+        /// Amplitude and phase of the windowed record's Fourier transform at the given frequency, so a
+        /// tone between lines is read without scalloping loss.
+        /// </summary>
+        private static void ToneAt(double[] x, double[] window, double dt, double frequency, out double amplitude, out double phase)
         {
-            double w = 2 * Math.PI * frequency * dt;
-            var p = Fit.LinearCombination(Enumerable.Range(0, x.Length).Select(i => (double)i).ToArray(), x,
-                i => 1, i => Math.Cos(w * i), i => Math.Sin(w * i));
-            amplitude = Math.Sqrt(p[1] * p[1] + p[2] * p[2]);
-            phase = Math.Atan2(-p[2], p[1]);
+            double w = 2 * Math.PI * frequency * dt, re = 0, im = 0;
+            for (int i = 0; i < x.Length; i++)
+            {
+                re += window[i] * x[i] * Math.Cos(w * i);
+                im -= window[i] * x[i] * Math.Sin(w * i);
+            }
+            amplitude = 2 * Math.Sqrt(re * re + im * im) / window.Sum();
+            phase = Math.Atan2(im, re);
         }
 
         internal static int PeakLine(double[] power, int first, int last)
