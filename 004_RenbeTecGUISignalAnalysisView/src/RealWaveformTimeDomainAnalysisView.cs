@@ -1260,7 +1260,7 @@ namespace RenbeTec.GUI.SignalAnalysisView
                                 // Channel numChannelIdx of the frame is extracted into the reused
                                 // buffer. Every measurement below reads this buffer, not
                                 // pendingData.
-                                ArrayManipulation.GetArraySubset(pendingData, numChannelIdx, ref pendingDataOneChannel, SeeSharpTools.JY.ArrayUtility.MajorOrder.Row);
+                                ArrayManipulation.GetArraySubset(pendingData, numChannelIdx, ref pendingDataOneChannel, SeeSharpTools.JY.ArrayUtility.MajorOrder.Column);
                                 for (int tabPageIdx = 0; tabPageIdx < _analysisItemsPageHolder.Length; tabPageIdx++)
                                 {
                                     #region General Analysis
@@ -1501,7 +1501,7 @@ namespace RenbeTec.GUI.SignalAnalysisView
 
             // The whole current frame is plotted, one series per channel, with _xScale as the
             // spacing between points.
-            this._guiWaveformChart.Plot(pendingData, 0, _xScale, SeeSharpTools.JY.GUI.MajorOrder.Row);
+            this._guiWaveformChart.Plot(pendingData, 0, _xScale, SeeSharpTools.JY.GUI.MajorOrder.Column);
 
             for (int tabPageIdx = 0; tabPageIdx < _analysisItemsPageHolder.Length; tabPageIdx++)
             {
