@@ -51,7 +51,7 @@ namespace RenbeTec.DspPlugin.ExpressFilter
             {
                 double width = twoEdges ? Math.Min(Math.Abs(lowStop - lowPass), Math.Abs(highStop - highPass)) : Math.Abs(lowStop - lowPass);
                 config.b = Kaiser(config.BandType, (lowPass + lowStop) / 2, (highPass + highStop) / 2, width, config.PassbandRipple, config.StopbandRejection);
-                config.a = new double[] { 1 };
+                config.a = null;
                 return;
             }
             // Selectivity of an edge as the ratio of prewarped stop and pass frequencies (>= 1).
@@ -78,7 +78,8 @@ namespace RenbeTec.DspPlugin.ExpressFilter
                 case "Butterworth": poles = PrototypeButterworth.Poles(order); break;
                 case "ChebyshevI": poles = PrototypeChebyshevI.Poles(order, rp); break;
                 case "ChebyshevII":
-                    // Analog prototype with its stopband edge at 1 rad/s. For an odd order the middle
+                    // Built here, as the package's own ChebyshevII prototype gave peaks above 0 dB when
+                    // tried. Analog prototype with its stopband edge at 1 rad/s. For an odd order the middle
                     // zero lies near infinity (1 / cos(pi / 2)), which the bilinear map takes to z = -1.
                     double mu = Asinh(Math.Sqrt(Math.Pow(10, rs / 10) - 1)) / order;
                     Func<int, double> theta = i => Math.PI * (2 * i + 1) / (2 * order);
