@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Concurrent;
 using System.ComponentModel;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using RenbeTec.DevicePlugin.Actuator;
+using RenbeTec.DevicePlugin.Common.UI;
 using RenbeTec.WaveformFileEx;
 using Xunit;
 
@@ -168,6 +171,31 @@ namespace JalvaVio.Tests
                     Assert.Equal(1, ch0.Average(), 6);
                 }
             }
+        }
+
+        static IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        [Fact]
+        public void DIOPortTurnedToOutputGivesItsLinesAsDODataAndIsLockedWhileDIRuns()
+        {
+            var dio = new DigitalIOPluginActuator(PluginPath, "DAQSim", "0", "Simulation");
+            var config = (DIOConfigForm)Find<Panel>(dio, "configPanel").Controls[0];
+            var grid = Descendants(config).OfType<DataGridView>().Single();
+            var onClick = typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            Action<int, int> click = (column, row) => onClick.Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(column, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+
+            click(3, 8); // direction of port 1, line 0: the whole port turns to output
+            click(4, 9); // port 1, line 1 on
+            Assert.Equal(new[] { false, true, false, false, false, false, false, false }, config.GetDOData());
+            dio.Start();
+            click(3, 8);
+            Assert.All(config.GetDirectionMap()[1], Assert.True);
+            dio.Stop();
+            click(3, 8);
+            Assert.All(config.GetDirectionMap()[1], Assert.False);
         }
 
         [Fact]
