@@ -286,7 +286,7 @@ namespace RenbeTec.GUI.WaveformFileViewer
 
                 // The total length is the number of parsed data rows.
                 _guiTotalDataLength.Value = _parsedData.XAxis.Count;
-                _guiDataType.SelectedText = DataType.Double.ToString();
+                _guiDataType.SelectedIndex = Array.IndexOf(Enum.GetValues(typeof(DataType)), DataType.Double);
 
                 // The channel grid is rebuilt from the parsed channels with offset "0.000000E+000"
                 // and gain "1.000000E+000".
