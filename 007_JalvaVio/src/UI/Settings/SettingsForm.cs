@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -42,6 +43,16 @@ namespace JalvaVio.UI.Settings
             page.Dock = DockStyle.Fill;
             _guiPagePanel.Controls.Add(page);
             page.Show();
+        }
+
+        /// <summary>
+        /// Mono's modal loop disables every open form when the dialog starts, the cached pages
+        /// among them, so they are enabled again once it shows.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            foreach (var page in SettingFormProvider.SettingFormMap.Values) page.Enabled = true;
         }
 
         /// <summary>
