@@ -287,7 +287,7 @@ namespace RenbeTec.GUI.SignalAnalysisView
             DateTime curDate = DateTime.Now;
             string dateTime = curDate.ToString("yyyyMMdd_HHmmss");
             // The file name carries the save timestamp and the sample rate.
-            parentPath += string.Format("\\{0}_SpectrumData_{1}.csv", curDate.ToString("yyyyMMdd_HHmmss"), _sampleRate);
+            parentPath += System.IO.Path.DirectorySeparatorChar + string.Format("{0}_SpectrumData_{1}.csv", curDate.ToString("yyyyMMdd_HHmmss"), _sampleRate);
 
             
             // This transposes [channel, bin] into [bin, 1 + channel], with column 0 holding the
@@ -344,7 +344,7 @@ namespace RenbeTec.GUI.SignalAnalysisView
                     var csvStringPeakAnaResult = analysisResultStringTranslater(_guiSpectrumPeakAnalysisResult);
                     try
                     {
-                        CsvHandler.WriteData(parentPath+"\\"+dateTime + "_SpectrumPeak" + ".csv", csvStringPeakAnaResult, WriteMode.NewFileUnlessExist);
+                        CsvHandler.WriteData(parentPath + System.IO.Path.DirectorySeparatorChar + dateTime + "_SpectrumPeak" + ".csv", csvStringPeakAnaResult, WriteMode.NewFileUnlessExist);
                     }
                     catch (Exception ee)
                     {
@@ -356,7 +356,7 @@ namespace RenbeTec.GUI.SignalAnalysisView
                     var csvStringHarmonicAnaResult = analysisResultStringTranslater(_guiHarmonicAnalysisResult);
                     try
                     {
-                        CsvHandler.WriteData(parentPath + "\\" + dateTime+ "_HarmonicAnalysis" + ".csv", csvStringHarmonicAnaResult, WriteMode.NewFileUnlessExist);
+                        CsvHandler.WriteData(parentPath + System.IO.Path.DirectorySeparatorChar + dateTime+ "_HarmonicAnalysis" + ".csv", csvStringHarmonicAnaResult, WriteMode.NewFileUnlessExist);
                     }
                     catch (Exception ee)
                     {
@@ -368,7 +368,7 @@ namespace RenbeTec.GUI.SignalAnalysisView
                     var csvStringNoiseAnaResult = analysisResultStringTranslater(_guiNoiseAnalysisResult);
                     try
                     {
-                        CsvHandler.WriteData(parentPath + "\\" + dateTime + "_NoiseAnalysis" + ".csv", csvStringNoiseAnaResult, WriteMode.NewFileUnlessExist);
+                        CsvHandler.WriteData(parentPath + System.IO.Path.DirectorySeparatorChar + dateTime + "_NoiseAnalysis" + ".csv", csvStringNoiseAnaResult, WriteMode.NewFileUnlessExist);
                     }
                     catch (Exception ee)
                     {
@@ -381,7 +381,7 @@ namespace RenbeTec.GUI.SignalAnalysisView
                     
                     try
                     {  
-                        CsvHandler.WriteData(parentPath + "\\" + dateTime + "_ToneAnalysis" + ".csv", csvStringToneAnaResult, WriteMode.NewFileUnlessExist);
+                        CsvHandler.WriteData(parentPath + System.IO.Path.DirectorySeparatorChar + dateTime + "_ToneAnalysis" + ".csv", csvStringToneAnaResult, WriteMode.NewFileUnlessExist);
                     }
                     catch (Exception ee)
                     {
@@ -393,7 +393,7 @@ namespace RenbeTec.GUI.SignalAnalysisView
                     var csvStringInterchannelSkewResult = analysisResultStringTranslater(_guiInterchannelSkewResult);
                     try
                     {
-                        CsvHandler.WriteData(parentPath + "\\" + dateTime + "_InterchannelSkew" + ".csv", csvStringInterchannelSkewResult, WriteMode.NewFileUnlessExist);
+                        CsvHandler.WriteData(parentPath + System.IO.Path.DirectorySeparatorChar + dateTime + "_InterchannelSkew" + ".csv", csvStringInterchannelSkewResult, WriteMode.NewFileUnlessExist);
                     }
                     catch (Exception ee)
                     {

@@ -5,12 +5,13 @@ namespace JalvaVio.DspPluginFunction
     class PreprocessPluginManager
     {
         /// <summary>
-        /// The express filter starts enabled, with a fresh plugin per manager.
+        /// The express filter starts enabled, with a fresh plugin per manager; AIFormPlus loads the
+        /// saved file itself, so a damaged one is logged there and the form still opens.
         /// </summary>
         public PreprocessPluginManager()
         {
             ExpressFilterEnabled = true;
-            ExpressFilter = new ExpressFilterPlugin();
+            ExpressFilter = new ExpressFilterPlugin(false);
         }
 
         public bool ExpressFilterEnabled { get; set; }
