@@ -227,8 +227,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
                         }
                         _generatedPoint = 0;;
                     }
-                    else
-                        _generatedPoint++;
+                    _generatedPoint++;
                     for (int j = 0; j < output.GetLength(1); ++j)
                     {
                         output[i, j] = (_lastDigitalValue[AcqBuffToDOCh[j]]);

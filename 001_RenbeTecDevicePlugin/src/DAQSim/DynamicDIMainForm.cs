@@ -354,7 +354,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
                     _diTask.ReadData(ref sampleBuffer, 10000);
                     if (_dataQueue != null)
                     {
-                        _dataQueue.Enqueue(sampleBuffer);
+                        _dataQueue.Enqueue((byte[,])sampleBuffer.Clone());
                     }
                     sw.Restart();
                 }
@@ -406,7 +406,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
                     _diTask.ReadData(ref sampleBuffer, 10000);
                     if (_dataQueue != null)
                     {
-                        _dataQueue.Enqueue(sampleBuffer);
+                        _dataQueue.Enqueue((byte[,])sampleBuffer.Clone());
                     }
                     // Each finite acquisition ends after one block, so the task is restarted here
                     // to capture the next one. The status goes false and then true again, so the
