@@ -139,9 +139,6 @@ namespace JalvaVio.Tests
             Click(window, "GuiStartOrStop_Click");
             var button = Field<TwoStateButton>(window, "_guiStartOrStop");
             PumpUntil(() => button.State, "Stop did not reset the button");
-            // Each click holds the button off for a second from a thread that Invokes on the window.
-            var watch = Stopwatch.StartNew();
-            PumpUntil(() => watch.ElapsedMilliseconds > 1200, "");
             return view;
         }
 
@@ -192,6 +189,18 @@ namespace JalvaVio.Tests
             var saved = lines.Skip(1).Select(l => l.Split(',').Select((bit, c) => int.Parse(bit) << c).Sum()).ToArray();
             Assert.Equal(shown, saved);
             window.Close();
+        }
+
+        [Fact]
+        public void ClosingDynamicDIRightAfterStopLeavesTheProgramRunning()
+        {
+            // Each click holds the button off for a second from a thread that then Invokes on the
+            // window; once the window was closed that Invoke threw and ended the program.
+            var window = Open(new DynamicDIForm(Module, Board, Platform));
+            RunDynamicDI(window);
+            window.Close();
+            var watch = Stopwatch.StartNew();
+            PumpUntil(() => watch.ElapsedMilliseconds > 1500, "");
         }
 
         [Fact]

@@ -246,7 +246,7 @@ namespace JalvaVio.UI
                     }
                     System.Threading.Thread.Sleep(1000);
                     // Invoke UI thread to enable start/stop button.
-                    if (InvokeRequired)
+                    if (InvokeRequired && IsHandleCreated)
                     {
                         Invoke(new Action(() => { _guiStartOrStop.Enabled = true; }));
                     }
