@@ -53,7 +53,6 @@ namespace JalvaVio.Tests
             return window;
         }
 
-
         [Fact]
         public void AOPreviewShowsTheSetSquareWaveAndStopResetsTheButton()
         {
@@ -83,7 +82,7 @@ namespace JalvaVio.Tests
             var window = Open(new DIOForm(Module, Board, Platform));
             var panel = Descendants(PluginForm(window)).OfType<RenbeTec.DevicePlugin.Common.UI.StaticDIOConfigPanel>().Single();
             var grid = Descendants(panel).OfType<DataGridView>().Single();
-            // Port 1 turned to output (direction of its line 0), line 1 of it switched on.
+            // Port 1 turned to output (direction of its line 0), then its line 1 switched on: a DO write.
             var onClick = typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
             foreach (var (column, row) in new[] { (3, 8), (4, 9) })
             {
@@ -97,7 +96,7 @@ namespace JalvaVio.Tests
             Assert.True(Field<bool>(panel, "_configEnabled"));
             Assert.True(Field<TwoStateButton>(window, "startOrStopToolStripButton").State);
             Assert.All(diData[1], Assert.False);
-            // The DO write set one output channel per line of port 1.
+            // The write went to a DO task of one channel per output line.
             Assert.Equal(8, ((RenbeTec.DevicePlugin.DAQSim.SPDAQSimDOTask)Field<object>(PluginForm(window), "_doTask")).DORawTask.Channels.Count);
             window.Close();
         }
@@ -151,7 +150,7 @@ namespace JalvaVio.Tests
         }
 
         [Fact]
-        public void DynamicDIPatternShowsInTheViewAndItsCsvExport()
+        public void DynamicDIPatternShowsInTheViewWithTheNamesOfItsBits()
         {
             var window = Open(new DynamicDIForm(Module, Board, Platform));
             var plugin = PluginForm(window);
@@ -166,28 +165,11 @@ namespace JalvaVio.Tests
             var shown = ChartSamples(view);
             Assert.Equal(200, shown.Length);
             int[] p0 = { 1, 2, 4, 8 }, p1 = { 0xFF, 0 };
-            bool Fits(int[] samples, int shift) => Enumerable.Range(0, samples.Length).All(i => samples[i] == (p0[(i + shift) / 5 % 4] | p1[(i + shift) / 5 % 2] << 8));
-            Assert.Contains(Enumerable.Range(0, 20), s => Fits(shown, s));
+            bool Fits(int shift) => Enumerable.Range(0, shown.Length).All(i => shown[i] == (p0[(i + shift) / 5 % 4] | p1[(i + shift) / 5 % 2] << 8));
+            Assert.Contains(Enumerable.Range(0, 20), s => Fits(s));
 
-            // Save Waveform: the save dialog is modal; its loop runs this timer, which fills it in.
-            var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ddi-" + Guid.NewGuid().ToString("N") + ".csv");
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => Descendants(f).OfType<ComboBox>().Any(c => c.Text.Contains("_digital_")));
-                if (dialog == null) return;
-                timer.Stop();
-                Descendants(dialog).OfType<ComboBox>().First(c => c.Text.Contains("_digital_")).Text = path;
-                Descendants(dialog).OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
-            };
-            timer.Start();
-            Click(view, "saveSamplesButton_Click");
-            timer.Dispose();
-            var lines = System.IO.File.ReadAllLines(path);
-            System.IO.File.Delete(path);
-            Assert.Equal(string.Join(",", Enumerable.Range(0, 16).Select(c => $"Port{c / 8}-{c % 8}")), lines[0]);
-            var saved = lines.Skip(1).Select(l => l.Split(',').Select((bit, c) => int.Parse(bit) << c).Sum()).ToArray();
-            Assert.Equal(shown, saved);
+            // The names the CSV export writes (that export has its own test with the view).
+            Assert.Equal(Enumerable.Range(0, 16).Select(c => $"Port{c / 8}-{c % 8}"), Field<string[]>(view, "_channelNames"));
             window.Close();
         }
 
