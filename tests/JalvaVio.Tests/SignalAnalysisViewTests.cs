@@ -223,5 +223,31 @@ namespace JalvaVio.Tests
             Assert.StartsWith("AlgorithmException: Tone analysis frequency list invalid.", listed[1]);
             host.Close();
         }
+
+        [Fact]
+        public void SaveMeasurementWritesEachAnalysisIntoTheChosenFolder()
+        {
+            var view = new RealWaveformFrequencyDomainAnalysisView();
+            var host = Host(view);
+            Analyse(view, new[] { "ai0" }, () => view.CommitData(Block(10000, t => Math.Sin(2 * Math.PI * 1000 * t))));
+            // Mono's folder dialog offers the folders under the desktop folder.
+            var desktop = Path.Combine(Path.GetTempPath(), "desk" + Guid.NewGuid().ToString("N"));
+            var folder = Directory.CreateDirectory(Path.Combine(desktop, "results")).FullName;
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
+            WhenOpen(f => f.Text == "Browse For Folder", dialog =>
+            {
+                var tree = dialog.Controls.OfType<TreeView>().Single();
+                tree.GetType().GetProperty("SelectedPath", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(tree, folder);
+                dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            Field<ToolStripMenuItem>(view, "saveAnalysisToolStripMenuItem").PerformClick();
+
+            Assert.Equal(new[] { "HarmonicAnalysis", "InterchannelSkew", "NoiseAnalysis", "SpectrumPeak", "ToneAnalysis" },
+                Directory.GetFiles(folder).Select(f => Path.GetFileNameWithoutExtension(f).Split('_').Last()).OrderBy(n => n));
+            var peak = File.ReadAllLines(Directory.GetFiles(folder, "*_SpectrumPeak.csv").Single())[1].Split(',');
+            Assert.Equal("ai0", peak[0]);
+            Assert.Equal(1000, double.Parse(peak[1]), 0);
+            host.Close();
+        }
     }
 }
