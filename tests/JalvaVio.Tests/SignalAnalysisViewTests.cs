@@ -19,10 +19,6 @@ namespace JalvaVio.Tests
     {
         const double Rate = 10000;
 
-        // The view engines start on the thread pool and must be running within 3 s; test classes
-        // running in parallel hold pool threads, so the pool is allowed to grow at once.
-        static SignalAnalysisViewTests() => ThreadPool.SetMinThreads(64, 64);
-
         static T Field<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
