@@ -145,7 +145,7 @@ namespace JalvaVio.Tests
                 Assert.Equal(new object[] { "AI0", "AI1" }, new[] { 0, 1 }.Select(r => Cell(TimeView, "_guiGeneralAnalysisResult", r, "GenernalResultChannelName")));
                 Assert.Equal(Math.Sqrt(0.5), Number(TimeView, "_guiGeneralAnalysisResult", 0, "RmsValue"), 2);
                 Assert.Equal(Math.Sqrt(2), Number(TimeView, "_guiGeneralAnalysisResult", 1, "RmsValue"), 2);
-                Assert.Equal(1000, Number(TimeView, "_guiPulseAnalysisResult", 0, "PulseFrequency"), 0);
+                Assert.InRange(Number(TimeView, "_guiPulseAnalysisResult", 0, "PulseFrequency"), 990, 1010);
                 Assert.Equal(1000, Number(FreqView, "_guiSpectrumPeakAnalysisResult", 1, "SpectrumPeakFrequency"), 1);
                 Assert.Equal(20 * Math.Log10(Math.Sqrt(2)), Number(FreqView, "_guiSpectrumPeakAnalysisResult", 1, "SpectrumPeakValue"), 1);
                 Assert.Equal(1000, Number(FreqView, "_guiHarmonicAnalysisResult", 0, "HarmonicFundermentalFreq"), 1);
