@@ -1,39 +1,20 @@
-using System;
-using System.Collections.Concurrent;
-using System.Reflection;
-
 namespace RenbeTec.DevicePlugin.Actuator
 {
     /// <summary>
     /// Drives the plug-in's AIMainForm.
     /// </summary>
-    public class AnalogInputPluginActuator : DAQFuncActuatorBase
+    public class AnalogInputPluginActuator : SampledDataActuatorBase<double>
     {
-        /// <summary>
-        /// Forwarded from the plug-in form when its channels or rate change.
-        /// </summary>
-        public event EventHandler SamplingInformationChanged;
-
-        /// <summary>
-        /// The queue the plug-in fills with [samples, channels] blocks.
-        /// </summary>
-        public ConcurrentQueue<double[,]> DataQueue
-        {
-            set { InvokeTarget("DataQueue", BindingFlags.SetProperty, new object[] { value }); }
-        }
-
         public AnalogInputPluginActuator(string assemblyPath, string module, string board, string platform)
             : base(assemblyPath, "AI", module, board, platform)
         {
-            ForwardEvent("SamplingInformationChanged", new EventHandler((s, e) => SamplingInformationChanged?.Invoke(s, e)));
         }
 
         public void GetSamplingInformation(out string[] channelNames, out double sampleRate)
         {
-            var args = new object[] { null, 0d };
-            InvokeTarget("GetSamplingInformation", BindingFlags.InvokeMethod, args);
-            channelNames = (string[])args[0];
-            sampleRate = (double)args[1];
+            channelNames = null;
+            sampleRate = 0;
+            ReadSamplingInformation(ref channelNames, ref sampleRate);
         }
     }
 }
