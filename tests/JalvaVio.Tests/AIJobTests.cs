@@ -119,9 +119,6 @@ namespace JalvaVio.Tests
             PumpUntil(enough, "views did not analyse");
             if (worker.IsBusy) { Click(ai, handler); }
             PumpUntil(() => !worker.IsBusy, "run did not end");
-            // Each click greys its button out for a second from another thread.
-            var idle = Stopwatch.StartNew();
-            PumpUntil(() => idle.ElapsedMilliseconds > 1200, "");
         }
 
         static RealWaveformTimeDomainAnalysisView TimeView => (RealWaveformTimeDomainAnalysisView)FormUtil.GetForm("AITimeDomainAnalysisView-" + Device);

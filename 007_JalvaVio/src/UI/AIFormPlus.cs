@@ -329,7 +329,7 @@ namespace JalvaVio.UI
                             _guiStartOrStop.Enabled = false;
                         }));
                     Thread.Sleep(1000);
-                    if (InvokeRequired)
+                    if (InvokeRequired && IsHandleCreated)
                         Invoke(new Action(() =>
                         {
                             _guiStartOrStop.Enabled = true;
@@ -376,7 +376,7 @@ namespace JalvaVio.UI
                             _guiOneShot.Enabled = false;
                         }));
                     Thread.Sleep(1000);
-                    if (InvokeRequired)
+                    if (InvokeRequired && IsHandleCreated)
                         Invoke(new Action(() =>
                         {
                             _guiOneShot.Enabled = true;
