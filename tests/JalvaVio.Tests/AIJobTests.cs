@@ -13,6 +13,7 @@ using JalvaVio.Plugin;
 using JalvaVio.UI;
 using RenbeTec.GUI.SignalAnalysisView;
 using Xunit;
+using static JalvaVio.Tests.UiTest;
 
 namespace JalvaVio.Tests
 {
@@ -31,20 +32,9 @@ namespace JalvaVio.Tests
             DevicePluginManager.GetAllDeviceInfos();
         }
 
-        static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Private).GetValue(owner);
-
         static void Click(object form, string handler) => form.GetType().GetMethod(handler, Private).Invoke(form, new object[] { form, EventArgs.Empty });
 
         static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
-
-        static void PumpUntil(Func<bool> done, string what)
-        {
-            for (var watch = Stopwatch.StartNew(); !done(); Thread.Sleep(5))
-            {
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), what);
-                Application.DoEvents();
-            }
-        }
 
         /// <summary>Acts on the next modal form that matches, once it is open.</summary>
         static void WhenOpen(Func<Form, bool> match, Action<Form> act)

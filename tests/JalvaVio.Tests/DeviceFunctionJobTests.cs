@@ -9,6 +9,7 @@ using JalvaVio.Plugin;
 using JalvaVio.UI;
 using RenbeTec.GUI.SignalAnalysisView;
 using Xunit;
+using static JalvaVio.Tests.UiTest;
 
 namespace JalvaVio.Tests
 {
@@ -26,25 +27,10 @@ namespace JalvaVio.Tests
             DevicePluginManager.GetAllDeviceInfos();
         }
 
-        static T Field<T>(object owner, string name) =>
-            (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-
         static void Click(object form, string handler) =>
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
 
         static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
-
-        /// <summary>Pumps the UI messages (the windows Invoke onto this thread) until done.</summary>
-        static void PumpUntil(Func<bool> done, string what)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), what);
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-        }
 
         static T Open<T>(T window) where T : Form
         {

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using RenbeTec.GUI.Public;
 using RenbeTec.GUI.SignalAnalysisView;
 using Xunit;
+using static JalvaVio.Tests.UiTest;
 
 namespace JalvaVio.Tests
 {
@@ -18,21 +19,6 @@ namespace JalvaVio.Tests
     public class SignalAnalysisViewTests
     {
         const double Rate = 10000;
-
-        static T Field<T>(object owner, string name) =>
-            (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-
-        /// <summary>Pumps the UI messages (the engines Invoke onto this thread) until done.</summary>
-        static void PumpUntil(Func<bool> done)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), "view did not finish an analysis");
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-        }
 
         static Form Host(Form view)
         {

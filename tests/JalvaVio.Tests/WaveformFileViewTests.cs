@@ -11,6 +11,7 @@ using RenbeTec.GUI.SignalAnalysisView;
 using RenbeTec.GUI.WaveformFileViewer;
 using SeeSharpTools.JY.File;
 using Xunit;
+using static JalvaVio.Tests.UiTest;
 
 namespace JalvaVio.Tests
 {
@@ -21,20 +22,6 @@ namespace JalvaVio.Tests
     public class WaveformFileViewTests
     {
         const double Rate = 10000;
-
-        static T Field<T>(object owner, string name) =>
-            (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-
-        static void PumpUntil(Func<bool> done)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), "playback did not finish");
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-        }
 
         static string NewFolder()
         {
