@@ -15,6 +15,7 @@ using JalvaVio.UI;
 using JalvaVio.UI.Settings;
 using RenbeTec.GUI.Public;
 using Xunit;
+using static JalvaVio.Tests.UiTest;
 using Timer = System.Windows.Forms.Timer;
 
 namespace JalvaVio.Tests
@@ -29,8 +30,6 @@ namespace JalvaVio.Tests
 
         static void Click(object form, string handler) => form.GetType().GetMethod(handler, Private).Invoke(form, new object[] { form, EventArgs.Empty });
 
-        static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Private).GetValue(owner);
-
         static void Pump(int ms = 500)
         {
             for (var watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < ms; Thread.Sleep(10))
@@ -40,6 +39,18 @@ namespace JalvaVio.Tests
         /// <summary>Pages of a dock container, in the order they were added.</summary>
         static Control[] Pages(DockContainer container) =>
             container.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<LabelWithClose>().Select(l => l.Content).ToArray();
+
+        /// <summary>
+        /// Closes the error messages the program shows, which would otherwise hold a test for
+        /// good; the test then fails on what is missing.
+        /// </summary>
+        static Timer MessageGuard()
+        {
+            var guard = new Timer { Interval = 15000 };
+            guard.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
+            guard.Start();
+            return guard;
+        }
 
         /// <summary>
         /// Runs the opener of a modal dialog; once the dialog shows, inDialog runs in it and the
@@ -104,12 +115,14 @@ namespace JalvaVio.Tests
             var main = new MainForm();
             main.Show();
             Pump();
+            var guard = MessageGuard();
             try
             {
                 job(main);
             }
             finally
             {
+                guard.Dispose();
                 if (!main.IsDisposed) main.Close();
             }
         });
@@ -144,6 +157,7 @@ namespace JalvaVio.Tests
                 inMainWindow?.Invoke(Program.MainForm);
                 Program.MainForm.Close();
             };
+            var guard = MessageGuard();
             var workingDirectory = Environment.CurrentDirectory;
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             try
@@ -158,6 +172,7 @@ namespace JalvaVio.Tests
             {
                 Environment.CurrentDirectory = workingDirectory;
                 timer.Dispose();
+                guard.Dispose();
             }
             return toolbar;
         }
@@ -309,8 +324,9 @@ namespace JalvaVio.Tests
             {
                 Environment.SetEnvironmentVariable("PATH", path);
             }
-            Assert.Contains("JalvaVio.log", File.ReadAllLines(handed));
+            var listing = File.Exists(handed) ? File.ReadAllLines(handed) : new string[0];
             Directory.Delete(bin, true);
+            Assert.Contains("JalvaVio.log", listing);
         }
 
         [Fact]
