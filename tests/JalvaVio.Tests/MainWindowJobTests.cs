@@ -189,13 +189,12 @@ namespace JalvaVio.Tests
             File.WriteAllText(userConfig, "<configuration><userSettings>");
             if (withCopy) File.WriteAllText(copy, "<configuration />");
             string[] toolbar;
+            string atMainWindow = null;
             try
             {
-                toolbar = RunProgramMain();
-                if (withCopy)
-                    Assert.Equal("<configuration />", File.ReadAllText(userConfig));
-                else
-                    Assert.False(File.Exists(userConfig));
+                // Read once the main window shows: the settings saved on closing may write the file again.
+                toolbar = RunProgramMain(main => atMainWindow = File.Exists(userConfig) ? File.ReadAllText(userConfig) : null);
+                Assert.Equal(withCopy ? "<configuration />" : null, atMainWindow);
             }
             finally
             {
