@@ -148,15 +148,18 @@ namespace JalvaVio.Tests
         static string[] RunProgramMain(Action<MainForm> inMainWindow = null)
         {
             string[] toolbar = null;
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            var before = Program.MainForm;
+            var watcher = new Thread(() =>
             {
-                if (Program.MainForm?.Visible != true) return;
-                timer.Stop();
-                toolbar = Field<ToolStrip>(Program.MainForm, "toolStrip").Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
-                inMainWindow?.Invoke(Program.MainForm);
-                Program.MainForm.Close();
-            };
+                while (Program.MainForm == before || Program.MainForm?.IsHandleCreated != true) Thread.Sleep(100);
+                Thread.Sleep(500);
+                Program.MainForm.BeginInvoke(new Action(() =>
+                {
+                    toolbar = Field<ToolStrip>(Program.MainForm, "toolStrip").Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+                    inMainWindow?.Invoke(Program.MainForm);
+                    Program.MainForm.Close();
+                }));
+            }) { IsBackground = true };
             var guard = MessageGuard();
             var workingDirectory = Environment.CurrentDirectory;
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
@@ -164,14 +167,16 @@ namespace JalvaVio.Tests
             {
                 KeepingSettings(() =>
                 {
-                    timer.Start();
+                    // The scan sees the base directory and the standard folder only, whatever
+                    // folders an earlier run saved.
+                    Settings.Default.VAL_DEVICEPLUGINS_DIR_LIST = new StringCollection();
+                    watcher.Start();
                     typeof(MainForm).Assembly.GetType("JalvaVio.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
                 });
             }
             finally
             {
                 Environment.CurrentDirectory = workingDirectory;
-                timer.Dispose();
                 guard.Dispose();
             }
             return toolbar;
@@ -347,14 +352,21 @@ namespace JalvaVio.Tests
                 var actuator = DevicePluginManager.GetAnalogInputPluginActuator("DAQSim", "1", "Simulation");
                 var calls = new ConcurrentQueue<string>();
                 actuator.BeforeMethodInvoke += (s, e) => calls.Enqueue(actuator.InfoMsg);
-                ((ComboBox)((Form)actuator.TargetInstance).Controls.Find("cbMode", true)[0]).SelectedItem = "Continuous";
-                Click(FormUtil.GetForm("AIForm-DAQSim-1-Simulation"), "GuiStartOrStop_Click");
-                for (int i = 0; i < 100 && !calls.Contains("Invoke RenbeTec.DevicePlugin.DAQSim.AIMainForm.Start"); i++) Pump(50);
-                // The Start button is greyed for a second by a thread of its own, which must end first.
-                Pump(1500);
+                var plugin = (Form)actuator.TargetInstance;
+                ((ComboBox)plugin.Controls.Find("cbMode", true)[0]).SelectedItem = "Continuous";
+                var ai = FormUtil.GetForm("AIForm-DAQSim-1-Simulation");
+                Click(ai, "GuiStartOrStop_Click");
+                // The plug-in locks its settings once the task runs.
+                PumpUntil(() => !plugin.Controls.Find("_guiBasicGroupBox", true)[0].Enabled);
                 Settings.Default.VAL_LOG_ITEMS_PER_PAGE = 50;
 
                 main.Close();
+                // On Unix the pages are not closed with the main window, so the AI window's own
+                // worker runs on until the process ends; it is ended here for the tests after this.
+                var worker = Field<System.ComponentModel.BackgroundWorker>(ai, "_bgWorker");
+                worker.CancelAsync();
+                PumpUntil(() => !worker.IsBusy);
+                Pump();
                 Assert.Contains("Invoke RenbeTec.DevicePlugin.DAQSim.AIMainForm.Stop", calls.SkipWhile(c => !c.EndsWith(".Start")));
                 Settings.Default.Reload();
                 Assert.Equal(50m, Settings.Default.VAL_LOG_ITEMS_PER_PAGE);
