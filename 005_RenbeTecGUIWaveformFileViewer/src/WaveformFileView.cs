@@ -135,7 +135,8 @@ namespace RenbeTec.GUI.WaveformFileViewer
 
         /// <summary>
         /// A .bin is read with the .wvf of the same name as its header and its length comes from
-        /// its size; any other file is read as a .wvf and its length comes from its header.
+        /// its size; any other file is read as a .wvf holding its samples, or as the header of the
+        /// .bin beside it when it holds none.
         /// </summary>
         private void OpenWaveformFile(string path)
         {
@@ -154,13 +155,25 @@ namespace RenbeTec.GUI.WaveformFileViewer
             reader.Open();
 
             AnalogWaveformFile header = reader.AnalogWaveformFile;
+            if (isBinaryFile)
+                _length = (new FileInfo(path).Length - reader.BinaryFile.DataStartOffset) / (AnalogWaveformFile.GetBytesPerElement(header.DataType) * header.NumberOfChannels);
+            else
+            {
+                // Seeking stops at the last sample in the file, whatever length the header gives.
+                reader.SetFilePosition(header.DataLength);
+                _length = reader.GetFilePosition();
+                reader.SetFilePosition(0);
+                // The .wvf of a .bin/.wvf pair holds only the header: the recording is in the .bin.
+                if (_length == 0 && File.Exists(Path.ChangeExtension(path, ".bin")))
+                {
+                    reader.Close();
+                    OpenWaveformFile(Path.ChangeExtension(path, ".bin"));
+                    return;
+                }
+            }
             _numberOfChannels = header.NumberOfChannels;
             _channelNames = header.Channels.Select(c => c.Name).ToArray();
             _sampleRate = header.SampleRate;
-            if (isBinaryFile)
-                _length = (new FileInfo(path).Length - reader.BinaryFile.DataStartOffset) / (AnalogWaveformFile.GetBytesPerElement(header.DataType) * _numberOfChannels);
-            else
-                _length = header.DataLength;
             // For example, 100000 S/s plays 10000 samples a tick, and 100 S/s plays 1000.
             _blockSize = Math.Max(MinBlockSize, (long)(_sampleRate * PlayIntervalMilliseconds / 1000));
             _reader = reader;

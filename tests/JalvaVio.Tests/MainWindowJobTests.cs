@@ -41,18 +41,6 @@ namespace JalvaVio.Tests
             container.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<LabelWithClose>().Select(l => l.Content).ToArray();
 
         /// <summary>
-        /// Closes the error messages the program shows, which would otherwise hold a test for
-        /// good; the test then fails on what is missing.
-        /// </summary>
-        static Timer MessageGuard()
-        {
-            var guard = new Timer { Interval = 15000 };
-            guard.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
-            guard.Start();
-            return guard;
-        }
-
-        /// <summary>
         /// Runs the opener of a modal dialog; once the dialog shows, inDialog runs in it and the
         /// dialog is closed, unless inDialog closes it itself (a dialog left open fails the test).
         /// </summary>

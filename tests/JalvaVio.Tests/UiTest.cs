@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -24,6 +25,18 @@ namespace JalvaVio.Tests
                 Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), what);
                 Application.DoEvents();
             }
+        }
+
+        /// <summary>
+        /// Closes the error messages the program shows, which would otherwise hold a test for
+        /// good; the test then fails on what is missing.
+        /// </summary>
+        public static System.Windows.Forms.Timer MessageGuard()
+        {
+            var guard = new System.Windows.Forms.Timer { Interval = 15000 };
+            guard.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
+            guard.Start();
+            return guard;
         }
     }
 }

@@ -136,7 +136,7 @@ namespace JalvaVio.Tests
         }
 
         [Fact]
-        public void BinOfScaledInt16PlaysWithItsWvfHeader()
+        public void BinOfScaledInt16PlaysWithItsWvfHeaderAndSavedPairFromItsWvf()
         {
             // As Record mode writes it: counts of 1 mV in the .bin, the gain in the .wvf beside it,
             // whose own length field is left at 0.
@@ -157,6 +157,26 @@ namespace JalvaVio.Tests
             var timeView = Play(view);
             AssertPlayed(timeView, Rate, new[] { "left", "right" }, (0, 1, -1), (0.5, 2.5, -1.5));
             Assert.StartsWith("20000 / 20000 samples", Field<ToolStripLabel>(view, "_guiPosition").Text);
+
+            // Save Waveform of the last 1000-sample frame over an earlier pair, old.bin with its
+            // .wvf; then the user picks the .wvf of the new pair, which holds only its header.
+            File.Copy(Path.Combine(dir, "rec.bin"), Path.Combine(dir, "old.bin"));
+            File.Copy(Path.Combine(dir, "rec.wvf"), Path.Combine(dir, "old.wvf"));
+            Answer("Save As", dialog =>
+            {
+                Answer("Save", box => box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+                dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = Path.Combine(dir, "old.bin");
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            });
+            using (MessageGuard())
+            {
+                Field<ToolStripMenuItem>(timeView, "saveSamplesButton").PerformClick();
+            }
+            AnswerOpenDialog(Path.Combine(dir, "old.wvf"));
+            Click(view, "_guiOpen");
+
+            Assert.StartsWith("0 / 1000 samples", Field<ToolStripLabel>(view, "_guiPosition").Text);
+            AssertPlayed(Play(view), Rate, new[] { "left", "right" }, (0, 1, -1), (0.5, 2.5, -1.5));
             host.Close();
         }
 

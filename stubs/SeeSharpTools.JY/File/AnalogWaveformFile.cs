@@ -21,8 +21,9 @@ namespace SeeSharpTools.JY.File
     }
 
     /// <summary>
-    /// How the file is opened. CreateNew fails when the file exists; Create and OverWrite replace it;
-    /// Read and OpenWithReadOnly read the header and leave the stream at the first sample.
+    /// How the file is opened. CreateNew, Create and OverWrite make the file, replacing one that is
+    /// there (callers ask the user first); Read and OpenWithReadOnly read the header and leave the
+    /// stream at the first sample.
     /// </summary>
     public enum FileOperation
     {
@@ -78,9 +79,6 @@ namespace SeeSharpTools.JY.File
             switch (operation)
             {
                 case FileOperation.CreateNew:
-                    _stream = new FileStream(path, FileMode.CreateNew, FileAccess.ReadWrite);
-                    _writable = true;
-                    break;
                 case FileOperation.Create:
                 case FileOperation.OverWrite:
                     _stream = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
@@ -140,10 +138,13 @@ namespace SeeSharpTools.JY.File
             }
         }
 
-        /// <summary>Position in frames (one sample of every channel) from the first sample.</summary>
+        /// <summary>
+        /// Position in frames (one sample of every channel) from the first sample; it stops at the
+        /// end of the last whole frame in the file.
+        /// </summary>
         public void SetFilePosition(long position)
         {
-            _stream.Seek(_dataStart + position * BytesPerFrame, SeekOrigin.Begin);
+            _stream.Seek(_dataStart + Math.Min(position, (_stream.Length - _dataStart) / BytesPerFrame) * BytesPerFrame, SeekOrigin.Begin);
         }
 
         public long GetFilePosition()
