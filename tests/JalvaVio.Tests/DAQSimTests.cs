@@ -92,8 +92,10 @@ namespace JalvaVio.Tests
             Assert.Equal(10000, rate);
         }
 
-        [Fact]
-        public void RecordWritesABinWvfPairThatReadsBackWithThePreviewedSamples()
+        [Theory]
+        [InlineData("Finite")]
+        [InlineData("Infinite")]
+        public void RecordWritesABinWvfPairThatReadsBackWithThePreviewedSamples(string recordMode)
         {
             var dir = Path.Combine(Path.GetTempPath(), "daqsim-record-" + Guid.NewGuid().ToString("N"));
             var bin = Path.Combine(dir, "Stream_test.bin");
@@ -104,6 +106,7 @@ namespace JalvaVio.Tests
             ai.TaskTerminated += (s, e) => { end = e; done.Set(); };
             ai.DataQueue = queue;
             Find<ComboBox>(ai, "cbMode").SelectedItem = "Record";
+            Find<ComboBox>(ai, "comboBoxRecordType").SelectedItem = recordMode;
             Find<ComboBox>(ai, "_guiComboBoxDataType").SelectedItem = "Int16";
             Find<TextBox>(ai, "tbx_ChannelsConfig").Text = "0:1";
             Find<NumericUpDown>(ai, "numSampleRate").Value = 10000;
@@ -111,12 +114,17 @@ namespace JalvaVio.Tests
             Find<NumericUpDown>(ai, "_guiNumericUpDownTimeSetting").Value = 1;
             Find<TextBox>(ai, "_guiTextBoxPath").Text = bin;
             ai.Start();
-            for (int i = 0; i < 1000 && !done.IsSet; i++)
+            // Finite ends by itself after 1 s; Infinite records until the user stops it.
+            for (int i = 0; i < 1000 && !done.IsSet && !(recordMode == "Infinite" && i == 150); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
-            Assert.True(done.IsSet, "recording did not finish");
+            if (recordMode == "Infinite")
+            {
+                ai.Stop();
+            }
+            Assert.True(done.IsSet || recordMode == "Infinite", "recording did not finish");
             Assert.Null(end);
             var preview = Wait(queue);
 
@@ -124,17 +132,18 @@ namespace JalvaVio.Tests
             reader.BinaryFile.SamplingInfoFilePath = Path.ChangeExtension(bin, ".wvf");
             reader.Open();
             var header = reader.AnalogWaveformFile;
-            Assert.Equal((10000L, 2, 10000.0), (header.DataLength, header.NumberOfChannels, header.SampleRate));
-            Assert.Equal(10000 * 2 * 2, new FileInfo(bin).Length);
-            var data = new double[header.DataLength, header.NumberOfChannels];
+            long length = new FileInfo(bin).Length / (2 * 2);
+            Assert.Equal((2, 10000.0), (header.NumberOfChannels, header.SampleRate));
+            Assert.True(recordMode == "Finite" ? length == 10000 && header.DataLength == 10000 : length >= 2000 && length % 1000 == 0, "length " + length);
+            var data = new double[length, header.NumberOfChannels];
             reader.Read(data, true);
             reader.Close();
             Directory.Delete(dir, true);
 
             // The preview is one block the writer read; it sits in the file at a block boundary,
             // within one Int16 step (5 V / 32767).
-            bool Matches(int start) => Enumerable.Range(0, 1000).All(i => Enumerable.Range(0, 2).All(c => Math.Abs(data[start + i, c] - preview[i, c]) < 2e-4));
-            Assert.Contains(Enumerable.Range(0, 10).Select(b => b * 1000), b => Matches(b));
+            bool Matches(long start) => Enumerable.Range(0, 1000).All(i => Enumerable.Range(0, 2).All(c => Math.Abs(data[start + i, c] - preview[i, c]) < 2e-4));
+            Assert.Contains(Enumerable.Range(0, (int)length / 1000).Select(b => b * 1000L), b => Matches(b));
         }
 
         [Fact]

@@ -338,15 +338,23 @@ namespace RenbeTec.DevicePlugin.DAQSim
                         //记录数据
                         switch (RecordDataType)
                         {
+                            case DataType.Int8:
+                                for (int i = 0; i < sbyteData.GetLength(0); i++)
+                                {
+                                    for (int j = 0; j < sbyteData.GetLength(1); j++)
+                                    {
+                                        // Scaled as in the finite mode above.
+                                        sbyteData[i, j] = (SByte)Math.Truncate(_previewBuffer[i, j] / Channels[j].Range * INT_8_SCALE_SIZE);
+                                    }
+                                }
+                                Buffer.BlockCopy(sbyteData, 0, byteData, 0, byteData.Length);
+                                break;
                             case DataType.Int16:
                                 for (int i = 0; i < int16Data.GetLength(0); i++)
                                 {
                                     for (int j = 0; j < int16Data.GetLength(1); j++)
                                     {
-                                        // Here values are cast directly, without Range scaling, so
-                                        // integer output keeps only the whole-number part of each
-                                        // sample.
-                                        int16Data[i, j] = (Int16)_previewBuffer[i, j];
+                                        int16Data[i, j] = (Int16)Math.Truncate(_previewBuffer[i, j] / Channels[j].Range * INT_16_SCALE_SIZE);
                                     }
                                 }
                                 Buffer.BlockCopy(int16Data, 0, byteData, 0, byteData.Length);
@@ -356,7 +364,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
                                 {
                                     for (int j = 0; j < int32Data.GetLength(1); j++)
                                     {
-                                        int32Data[i, j] = (Int32)_previewBuffer[i, j];
+                                        int32Data[i, j] = (Int32)Math.Truncate(_previewBuffer[i, j] / Channels[j].Range * INT_32_SCALE_SIZE);
                                     }
                                 }
                                 Buffer.BlockCopy(int32Data, 0, byteData, 0, byteData.Length);
