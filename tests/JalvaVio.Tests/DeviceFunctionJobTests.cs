@@ -43,11 +43,16 @@ namespace JalvaVio.Tests
         public void AOPreviewShowsTheSetSquareWaveAndStopResetsTheButton()
         {
             var window = Open(new AOForm(Module, Board, Platform));
-            var row = Find<DataGridView>(PluginForm(window), "chnInfoDataGridView").Rows[0];
-            row.Cells[4].Value = "Square";
-            row.Cells[5].Value = 2;
-            row.Cells[6].Value = 1;
-            row.Cells[7].Value = 20;
+            var grid = Find<DataGridView>(PluginForm(window), "chnInfoDataGridView");
+            grid.Rows[0].Cells[4].Value = "Square";
+            // Amplitude, offset and frequency typed into their cells as the user edits them.
+            foreach (var (cell, text) in new[] { (5, "1.5"), (6, "0.5"), (7, "20") })
+            {
+                grid.CurrentCell = grid.Rows[0].Cells[cell];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = text;
+                Assert.True(grid.EndEdit(), text);
+            }
             Click(window, "StartOrStop_Click");
             var view = (RealWaveformTimeDomainAnalysisView)FormUtil.GetForm($"AOTimeDomainAnalysisView-{Module}-{Board}-{Platform}");
             PumpUntil(() => view.AnalysisCount > 0, "no preview");
@@ -58,7 +63,7 @@ namespace JalvaVio.Tests
 
             var general = Field<DataGridView>(view, "_guiGeneralAnalysisResult");
             double Cell(string column) => Convert.ToDouble(general.Rows[0].Cells[column].Value);
-            Assert.Equal((1.0, 3.0, -1.0), (Cell("AverageValue"), Cell("MaxValue"), Cell("MinValue")));
+            Assert.Equal((0.5, 2.0, -1.0), (Cell("AverageValue"), Cell("MaxValue"), Cell("MinValue")));
             window.Close();
         }
 

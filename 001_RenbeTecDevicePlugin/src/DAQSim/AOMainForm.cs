@@ -92,7 +92,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
             {
                 // Values follow the INDEX_COL_* order. Each channel defaults to enabled, the ±5
                 // range, Sine, amplitude 1, offset 0 and 10 Hz.
-                this.chnInfoDataGridView.Rows.Add(new object[] { i, true, this._minRange, this._maxRange, "Sine", 1, 0, 10 });
+                this.chnInfoDataGridView.Rows.Add(new object[] { i, true, this._minRange, this._maxRange, "Sine", 1.0, 0.0, 10.0 });
             }
         }
 
