@@ -140,7 +140,7 @@ namespace JalvaVio
 
         private void DAQForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            DockPanelUtil.CloseAllDockForms(_guiDockPanel);
+            DockPanelUtil.CloseAllDockForms(_guiDockPanel, _guiUnixDockContainer);
         }
 
         /// <summary>

@@ -197,7 +197,7 @@ namespace JalvaVio
         {
             Settings.Default.Save();
             DevicePluginManager.StopAllActuators();
-            DockPanelUtil.CloseAllDockForms(_guiDockPanel);
+            DockPanelUtil.CloseAllDockForms(_guiDockPanel, _guiUnixDockContainer);
             base.OnClosing(e);
         }
 

@@ -14,6 +14,7 @@ using JalvaVio.Properties;
 using JalvaVio.UI;
 using JalvaVio.UI.Settings;
 using RenbeTec.GUI.Public;
+using RenbeTec.GUI.SignalAnalysisView;
 using Xunit;
 using static JalvaVio.Tests.UiTest;
 using Timer = System.Windows.Forms.Timer;
@@ -348,13 +349,17 @@ namespace JalvaVio.Tests
                 PumpUntil(() => !plugin.Controls.Find("_guiBasicGroupBox", true)[0].Enabled);
                 Settings.Default.VAL_LOG_ITEMS_PER_PAGE = 50;
 
+                var views = Field<System.Collections.IList>(ai, "_allSignalAnalysisViews").Cast<Form>().ToArray();
+                PumpUntil(() => views.All(view => ((ISignalAnalysisView)view).AnalysisCount > 0), "the views show no analysis");
+
                 main.Close();
-                // On Unix the pages are not closed with the main window, so the AI window's own
-                // worker runs on until the process ends; it is ended here for the tests after this.
+                // The board's page, the AI window in it and its views are closed with the main
+                // window: the AI window's worker ends and the views' engines stop.
                 var worker = Field<System.ComponentModel.BackgroundWorker>(ai, "_bgWorker");
-                worker.CancelAsync();
-                PumpUntil(() => !worker.IsBusy);
+                PumpUntil(() => !worker.IsBusy, "the AI window's worker runs on");
                 Pump();
+                Assert.NotEmpty(views);
+                Assert.All(views, view => Assert.True(view.IsDisposed, view.Text));
                 Assert.Contains("Invoke RenbeTec.DevicePlugin.DAQSim.AIMainForm.Stop", calls.SkipWhile(c => !c.EndsWith(".Start")));
                 Settings.Default.Reload();
                 Assert.Equal(50m, Settings.Default.VAL_LOG_ITEMS_PER_PAGE);

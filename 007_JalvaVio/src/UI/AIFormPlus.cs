@@ -286,7 +286,7 @@ namespace JalvaVio.UI
                     // and RunWorkerCompleted stops the actuator.
                     _bgWorker.CancelAsync();
                 }
-                DockPanelUtil.CloseAllDockForms(_guiDockPanel);
+                DockPanelUtil.CloseAllDockForms(_guiDockPanel, _guiUnixDockContainer);
             }
             catch (Exception ex)
             {

@@ -108,6 +108,20 @@ namespace JalvaVio.UI
             }
         }
 
+        /// <summary>
+        /// On Unix the pages sit in the dock container instead of the DockPanel; their forms are
+        /// closed too, so the closing handlers run as they do on Windows.
+        /// </summary>
+        internal static void CloseAllDockForms(DockPanel dockPanel, RenbeTec.GUI.Public.DockContainer unixDockContainer)
+        {
+            CloseAllDockForms(dockPanel);
+            foreach (var form in unixDockContainer.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Form>()).ToArray())
+            {
+                if (!form.IsDisposed)
+                    form.Close();
+            }
+        }
+
         internal static void CloseAllDockForms(DockPanel dockPanel)
         {
             // Copied to an array because closing a form removes it from Contents during the loop.

@@ -167,7 +167,7 @@ namespace JalvaVio.UI
                 {
                     _bgWorker.CancelAsync();
                 }
-                DockPanelUtil.CloseAllDockForms(_guiDockPanel);
+                DockPanelUtil.CloseAllDockForms(_guiDockPanel, _guiUnixDockContainer);
             }
             catch (Exception ex)
             {
