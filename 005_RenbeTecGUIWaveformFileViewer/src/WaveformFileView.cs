@@ -164,10 +164,11 @@ namespace RenbeTec.GUI.WaveformFileViewer
                 _length = reader.GetFilePosition();
                 reader.SetFilePosition(0);
                 // The .wvf of a .bin/.wvf pair holds only the header: the recording is in the .bin.
-                if (_length == 0 && File.Exists(Path.ChangeExtension(path, ".bin")))
+                string binPath = Path.ChangeExtension(path, ".bin");
+                if (_length == 0 && File.Exists(binPath))
                 {
                     reader.Close();
-                    OpenWaveformFile(Path.ChangeExtension(path, ".bin"));
+                    OpenWaveformFile(binPath);
                     return;
                 }
             }
