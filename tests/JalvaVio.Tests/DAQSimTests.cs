@@ -114,8 +114,9 @@ namespace JalvaVio.Tests
             Find<NumericUpDown>(ai, "_guiNumericUpDownTimeSetting").Value = 1;
             Find<TextBox>(ai, "_guiTextBoxPath").Text = bin;
             ai.Start();
-            // Finite ends by itself after 1 s; Infinite records until the user stops it.
-            for (int i = 0; i < 1000 && !done.IsSet && !(recordMode == "Infinite" && i == 150); i++)
+            // Finite ends by itself after 1 s; Infinite records until the user stops it, here after 1.5 s.
+            int ticks = recordMode == "Infinite" ? 150 : 1000;
+            for (int i = 0; i < ticks && !done.IsSet; i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);

@@ -62,11 +62,14 @@ namespace JalvaVio.Tests
             timer.Start();
         }
 
-        static void AnswerOpenDialog(string path) => Answer("Open", dialog =>
+        /// <summary>Types the path into the next file dialog with this title and presses its button.</summary>
+        static void AnswerFileDialog(string title, string button, string path) => Answer(title, dialog =>
         {
             dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = path;
-            dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            dialog.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
         });
+
+        static void AnswerOpenDialog(string path) => AnswerFileDialog("Open", "Open", path);
 
         static void Click(WaveformFileView view, string button) => Field<ToolStripButton>(view, button).PerformClick();
 
@@ -162,12 +165,9 @@ namespace JalvaVio.Tests
             // .wvf; then the user picks the .wvf of the new pair, which holds only its header.
             File.Copy(Path.Combine(dir, "rec.bin"), Path.Combine(dir, "old.bin"));
             File.Copy(Path.Combine(dir, "rec.wvf"), Path.Combine(dir, "old.wvf"));
-            Answer("Save As", dialog =>
-            {
-                Answer("Save", box => box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
-                dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = Path.Combine(dir, "old.bin");
-                dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-            });
+            AnswerFileDialog("Save As", "Save", Path.Combine(dir, "old.bin"));
+            // Mono's file dialog asks, in a box titled Save, whether to replace old.bin.
+            Answer("Save", box => box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
             using (MessageGuard())
             {
                 Field<ToolStripMenuItem>(timeView, "saveSamplesButton").PerformClick();
