@@ -127,7 +127,11 @@ namespace JalvaVio.Tests
             }
             Assert.True(done.IsSet || recordMode == "Infinite", "recording did not finish");
             Assert.Null(end);
-            var preview = Wait(queue);
+            var previews = new List<double[,]> { Wait(queue) };
+            while (queue.TryDequeue(out var more))
+            {
+                previews.Add(more);
+            }
 
             var reader = new AnalogWaveformStreamFileReader { FileFormat = AnalogWaveformFileFormat.BinaryFile, FilePath = bin };
             reader.BinaryFile.SamplingInfoFilePath = Path.ChangeExtension(bin, ".wvf");
@@ -141,10 +145,11 @@ namespace JalvaVio.Tests
             reader.Close();
             Directory.Delete(dir, true);
 
-            // The preview is one block the writer read; it sits in the file at a block boundary,
-            // within one Int16 step (5 V / 32767).
-            bool Matches(long start) => Enumerable.Range(0, 1000).All(i => Enumerable.Range(0, 2).All(c => Math.Abs(data[start + i, c] - preview[i, c]) < 2e-4));
-            Assert.Contains(Enumerable.Range(0, (int)length / 1000).Select(b => b * 1000L), b => Matches(b));
+            // A preview copies the block the writer read last, without a lock, so one taken before
+            // the first block or while a block is read matches none; the others sit in the file at
+            // a block boundary, within one Int16 step (5 V / 32767).
+            bool Matches(double[,] preview, long start) => Enumerable.Range(0, 1000).All(i => Enumerable.Range(0, 2).All(c => Math.Abs(data[start + i, c] - preview[i, c]) < 2e-4));
+            Assert.Contains(previews, preview => Enumerable.Range(0, (int)length / 1000).Any(b => Matches(preview, b * 1000L)));
         }
 
         [Fact]
