@@ -279,8 +279,8 @@ namespace RenbeTec.DevicePlugin.Common
             }
 
             var segmentContainer = _segmentContainers.Last();
-            // Unlike AddField, this does not create the list for the segment. Calling NewLine
-            // before any AddField on a new segment throws KeyNotFoundException.
+            // Like AddField, this creates the list for the segment when it is missing.
+            if (!_segment2fieldsMap.ContainsKey(segmentContainer)) _segment2fieldsMap.Add(segmentContainer, new List<string>());
             _segment2fieldsMap[segmentContainer].Add(fieldid);
             _fieldMap.Add(fieldid, Tuple.Create(default(Control), default(Control), default(Control), default(Control), 0, 0, 0));
 
@@ -315,11 +315,12 @@ namespace RenbeTec.DevicePlugin.Common
             {
                 if (gridContainer.Controls.Contains(segmentContainer))
                 {
-                    // The right margin is captured only on the first pass. Later passes keep each
+                    // The right margin is captured on the first pass that finds the segment inside
+                    // the grid container. Later passes keep each
                     // segment's right edge at this distance from the container's right edge as the
                     // window resizes. It is at least 5, so a segment that initially overflows
                     // still gets a positive margin.
-                    if (_firstCallLayout)
+                    if (!_segmentContainerInitialRightMarginMap.ContainsKey(segmentContainer))
                     {
                         int marginRight = gridContainerWidth - segmentContainer.Width - segmentContainer.Location.X;
                         marginRight = Math.Max(marginRight, 5);
@@ -426,11 +427,6 @@ namespace RenbeTec.DevicePlugin.Common
 
 
             }
-
-            // This flag is cleared even when no segment was inside the grid container. A segment
-            // added to the container after this point has no margin entry, and getSegmentWidth
-            // then throws KeyNotFoundException.
-            _firstCallLayout = false;
         }
 
         private int calculateColSpan(int colSpan_sm, int colSpan_md, int colSpan_lg, int segmentContainerWidth)
@@ -475,8 +471,6 @@ namespace RenbeTec.DevicePlugin.Common
 
             return true;
         }
-
-        private bool _firstCallLayout = true;
 
         /// <summary>
         /// Width runs from the segment's left edge to the recorded right margin, capped by maxWidth
