@@ -149,9 +149,9 @@ namespace RenbeTec.DevicePlugin.Common.UI
                 if (pasteObj == null)
                     return;
 
-                // Split on CRLF and drop empty entries, so a trailing line break at the end of the
-                // clipboard text does not add an empty row.
-                _cellsToCopyLinesStrData = pasteObj.ToString().Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                // Split on CRLF and keep empty entries, so an empty line keeps its row. A trailing
+                // empty entry lies past the copied lines and is never read.
+                _cellsToCopyLinesStrData = pasteObj.ToString().Split(new string[] { "\r\n" }, StringSplitOptions.None);
                 // CSV paste places values by the cell positions stored by the last Copy in this
                 // control. If Copy has never run, nothing is pasted even when the clipboard holds
                 // CSV.
@@ -159,6 +159,8 @@ namespace RenbeTec.DevicePlugin.Common.UI
                     return;
 
                 //粘贴区域和选中区域大小一致
+                if (this.CurrentCell == null)
+                    return;
                 int rowIndexForPaste = this.CurrentCell.RowIndex;
                 foreach (var pos in _cellsToCopyPosList)
                 {
