@@ -161,7 +161,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
                             // any channel is configured.
                             if (_max < _min)
                             {
-                                return;
+                                throw new ArgumentException(string.Format("Max is less than Min for channel {0}.", i));
                             }
 
                             _channels.Add(i);
@@ -176,6 +176,11 @@ namespace RenbeTec.DevicePlugin.DAQSim
                     if (_channels.Count == 0)
                     {
                         _aoTaskGlobalInfo.IsDaqRunning = false;
+                        UIUtil.CrossThreadCallMethod(this, (Action)(() =>
+                        {
+                            this.Enabled = true;
+                            this.chnInfoDataGridView.Enabled = true;
+                        }));
                         return;
                     }
 
@@ -232,6 +237,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
                             UIUtil.CrossThreadCallMethod(this, (Action)delegate
                                  {
                                      this.Enabled = true;
+                                     this.chnInfoDataGridView.Enabled = true;
                                  });
 
                         }).BeginInvoke(null, null);
@@ -300,7 +306,16 @@ namespace RenbeTec.DevicePlugin.DAQSim
                         _aoTaskGlobalInfo.AOTask.WriteSinglePoint(configs.ToArray());
                         _aoTaskGlobalInfo.AOTask.Start();
                     }
-                });
+                }).ContinueWith(t =>
+                {
+                    _aoTaskGlobalInfo.IsDaqRunning = false;
+                    UIUtil.CrossThreadCallMethod(this, (Action)(() =>
+                    {
+                        this.Enabled = true;
+                        this.chnInfoDataGridView.Enabled = true;
+                    }));
+                    this.TaskTerminated?.Invoke(this, new AsyncCompletedEventArgs(t.Exception.GetBaseException(), true, null));
+                }, TaskContinuationOptions.OnlyOnFaulted);
             }
             catch (Exception ex)
             {
