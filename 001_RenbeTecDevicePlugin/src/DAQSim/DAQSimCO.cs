@@ -148,7 +148,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
                 numHigh_Freq.Maximum = 56.8M;
                 numHigh_Freq.Value = 0.005M;
                 numLow_DC.Increment = 0.0000001M;
-                numLow_DC.DecimalPlaces = 6;
+                numLow_DC.DecimalPlaces = 10;
                 numLow_DC.Minimum = 0.0000000125M;
                 numLow_DC.Maximum = 56.8M;
                 numLow_DC.Value = 0.005M;
