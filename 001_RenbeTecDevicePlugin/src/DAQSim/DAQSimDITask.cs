@@ -107,6 +107,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
         public void Stop()
         {
             _stopwatch.Stop();
+            SimDODevice.Stop();
             _isStart=false;
         }
         public List<DIChannel> Channels { get; }
