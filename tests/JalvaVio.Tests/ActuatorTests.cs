@@ -84,22 +84,23 @@ namespace JalvaVio.Tests
             actuator.BeforeMethodInvoke += (s, e) => calls.Enqueue(actuator.InfoMsg);
             actuator.ErrorOccured += (s, e) => calls.Enqueue(actuator.ErrorMsg);
             actuator.Start();
+            // A second start while the first is running restarts it without an error.
+            actuator.Start();
             actuator.Stop();
-            Assert.Equal(new[] { "Invoke RenbeTec.DevicePlugin.DAQSim.DIOMainForm.StartDI", "Invoke RenbeTec.DevicePlugin.DAQSim.DIOMainForm.StopDI" }, calls);
+            Assert.Equal(new[] { "Invoke RenbeTec.DevicePlugin.DAQSim.DIOMainForm.StartDI", "Invoke RenbeTec.DevicePlugin.DAQSim.DIOMainForm.StartDI", "Invoke RenbeTec.DevicePlugin.DAQSim.DIOMainForm.StopDI" }, calls);
         }
 
         [Fact]
         public void APlugInCallThatThrowsRaisesErrorOccuredWithItsMessage()
         {
-            var actuator = new DigitalIOPluginActuator(DAQSim, "DAQSim", "1", "Simulation");
+            var actuator = new DeviceInfoPluginActuator(DAQSim);
             string error = null;
             actuator.ErrorOccured += (s, e) => error = actuator.ErrorMsg;
-            actuator.Start();
+            Assert.Equal(new[] { "0", "1" }, actuator.GetCounterList("DAQSim"));
             Assert.Null(error);
-            // A second start while the first is running finds the plug-in's worker busy.
-            actuator.Start();
-            actuator.Stop();
-            Assert.Equal("This BackgroundWorker is currently busy and cannot run multiple tasks concurrently.", error);
+            // The plug-in looks the module up in a dictionary, which refuses a null key.
+            Assert.Null(actuator.GetCounterList(null));
+            Assert.Equal(new ArgumentNullException("key").Message, error);
         }
     }
 }

@@ -83,9 +83,15 @@ namespace RenbeTec.DevicePlugin.DAQSim
             _diTask.Start();
             _isDITaskRunning = true;
             //开始任务
+            if (_diBgWorker.IsBusy)
+            {
+                _diBgWorker.CancelAsync();
+                _diBgWorker = new BackgroundWorker();
+                _diBgWorker.WorkerSupportsCancellation = true;
+            }
             _diBgWorker.DoWork += _diBgWorker_DoWork;
             // RunWorkerAsync throws InvalidOperationException while the worker is still busy, so
-            // any previous loop must have exited first.
+            // a still-busy worker is cancelled and replaced by a fresh one above.
             _diBgWorker.RunWorkerAsync();
         }
 
