@@ -36,6 +36,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
                 if (!IsStart)
                 {
                     DORawTask.Start();
+                    IsStart = true;
                 }
             }
         }
@@ -46,6 +47,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
                 if (IsStart)
                 {
                     DORawTask.Stop();
+                    IsStart = false;
                 }
             }
         }
