@@ -529,6 +529,10 @@ namespace RenbeTec.GUI.Public
             if (e.Button == MouseButtons.Left)
             {
                 _splitterIsDragging = true;
+                var downP = _splitIndicatorPanel.PointToClient(_splitter.PointToScreen(e.Location));
+                _splitIndicatorPanel.IndicatorLocation = _splitterOrientation == Orientation.Horizontal
+                    ? new Point(0, downP.Y)
+                    : new Point(downP.X, 0);
                 // Capture keeps mouse events coming to the 3-pixel splitter after the cursor
                 // leaves it.
                 _splitter.Capture = true;
