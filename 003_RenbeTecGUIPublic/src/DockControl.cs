@@ -22,6 +22,7 @@ namespace RenbeTec.GUI.Public
             DockStyle = dockStyle;
             DockRatio = dockRatio;
             Dock = DockStyle.Fill;
+            ResizeRedraw = true;
             Margin = new Padding(3, 3, 3, 3);
             Font= new Font(FontFamily.GenericSansSerif, 10.5f, FontStyle.Regular);
             ForeColor = Color.Red;
