@@ -32,8 +32,15 @@ namespace RenbeTec.GUI.Public
                 ControlStyles.DoubleBuffer, true);
             BackColor = Color.DarkGray;
             DoubleBuffered = true;
+            _repaintTimer.Tick += (s, a) =>
+            {
+                _repaintTimer.Stop();
+                _lastPaintTime = DateTime.MinValue;
+                Invalidate();
+            };
         }
 
+        private readonly Timer _repaintTimer = new Timer { Interval = 33 };
         DateTime _lastPaintTime = DateTime.Now;
         private bool _isFirst=true;
 
@@ -53,9 +60,13 @@ namespace RenbeTec.GUI.Public
         protected override void OnPaint(PaintEventArgs e)
         {
             // Paints closer than 33 ms apart are dropped, which caps region updates at about 30
-            // per second; a dropped paint leaves the previous Region in place.
+            // per second; a dropped paint leaves the previous Region in place until a later repaint.
             if ((DateTime.Now - _lastPaintTime).TotalMilliseconds < 33)
             {
+                if (!_repaintTimer.Enabled)
+                {
+                    _repaintTimer.Start();
+                }
                 return;
             }
 
