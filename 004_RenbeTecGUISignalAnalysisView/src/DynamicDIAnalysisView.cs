@@ -373,8 +373,15 @@ namespace RenbeTec.GUI.SignalAnalysisView
         private void OnTaskCompleted(object sender, TaskCompletedEventArgs e)
         {
             // Delegate BeginInvoke runs the handler on the thread pool, so the engine does not
-            // wait for it. It throws if more than one handler is subscribed.
-            TaskCompleted?.BeginInvoke(sender, e, null, null);
+            // wait for it. Each subscribed handler is started separately.
+            var handlers = TaskCompleted;
+            if (handlers != null)
+            {
+                foreach (TaskCompletedEventHandler handler in handlers.GetInvocationList())
+                {
+                    handler.BeginInvoke(sender, e, null, null);
+                }
+            }
         }
 
         private void OnAggregateExceptionOccured(object sender, AggregateExceptionOccuredEventArgs e)
