@@ -636,7 +636,7 @@ namespace RenbeTec.GUI.SignalAnalysisView
                 {
                     for (int i = 0; i < dataGridView.Rows.Count; ++i)
                     {
-                        csvStringPeakAnaResult[i + 1, visibleColumnCount] = dataGridView.Rows[i].Cells[j].Value.ToString();
+                        csvStringPeakAnaResult[i + 1, visibleColumnCount] = dataGridView.Rows[i].Cells[j].Value?.ToString() ?? "";
                     }
                     visibleColumnCount++;
                 }
