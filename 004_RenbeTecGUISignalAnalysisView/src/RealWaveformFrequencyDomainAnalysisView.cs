@@ -312,10 +312,11 @@ namespace RenbeTec.GUI.SignalAnalysisView
             if (this.AnalysisCompleted != null)
             {
                 // 异步调用可能会遇到窗体关闭的情况，因此采用同步调用。考虑到UI响应性，加入了监控cancellationTokenSouce
-                var handler = this.AnalysisCompleted.BeginInvoke(sender, e, null, null);
+                var analysisCompleted = this.AnalysisCompleted;
+                var handler = Task.Run(() => analysisCompleted(sender, e));
                 while (!handler.IsCompleted)
                 {
-                    // On cancellation the wait is dropped without EndInvoke, so an exception
+                    // On cancellation the wait is dropped without reading the result, so an exception
                     // thrown by a handler after that point is not rethrown here.
                     if (cancellationTokenSouce != null && cancellationTokenSouce.IsCancellationRequested)
                     {
@@ -323,11 +324,11 @@ namespace RenbeTec.GUI.SignalAnalysisView
                     }
                     Thread.Sleep(1);
                 }
-                // EndInvoke is reached only when the call has finished; it rethrows any exception
+                // The result is read only when the call has finished; it rethrows any exception
                 // raised inside the handler onto this thread.
                 if (handler.IsCompleted)
                 {
-                    this.AnalysisCompleted.EndInvoke(handler);
+                    handler.GetAwaiter().GetResult();
                 }
                 
             }
@@ -335,16 +336,24 @@ namespace RenbeTec.GUI.SignalAnalysisView
 
         private void OnTaskCompleted(object sender, TaskCompletedEventArgs e)
         {
-            // Fire-and-forget: the handler runs on a pool thread and EndInvoke is never called, so
+            // Fire-and-forget: the handler runs on a pool thread and its task is never awaited, so
             // exceptions from it are not seen by the caller.
-            this.TaskCompleted?.BeginInvoke(sender, e, null, null);
+            var taskCompleted = this.TaskCompleted;
+            if (taskCompleted != null)
+            {
+                Task.Run(() => taskCompleted(sender, e));
+            }
         }
 
         private void OnAggregateExceptionOccured(object sender, AggregateExceptionOccuredEventArgs e)
         {
             // Asynchronous like OnTaskCompleted; subscribers must marshal to the UI thread
             // themselves before touching controls.
-            this.AggregateExceptionOccured?.BeginInvoke(sender, e, null, null);
+            var aggregateExceptionOccured = this.AggregateExceptionOccured;
+            if (aggregateExceptionOccured != null)
+            {
+                Task.Run(() => aggregateExceptionOccured(sender, e));
+            }
         }
 
 #endregion
