@@ -1089,7 +1089,8 @@ namespace RenbeTec.GUI.SignalAnalysisView
             _preExceptionMsg = exceptionMsg;
             // NoError clears the status text. Any other value shows the enum name, and a click
             // shows the stored message.
-            this._guiToolStripExceptionBar.Text = (_preAIException == AITimeDomainException.NoError) ? "" : _preAIException.ToString();
+            string statusText = (aiException == AITimeDomainException.NoError) ? "" : aiException.ToString();
+            GuiUtility.ControlCrossThreadInvoke(this, () => { this._guiToolStripExceptionBar.Text = statusText; });
         }
         #endregion
         #endregion
@@ -1331,7 +1332,7 @@ namespace RenbeTec.GUI.SignalAnalysisView
                                     if (_analysisItemsPageHolder[tabPageIdx] == this.PulseAnalysis && this.EnableStateOfAnalysisTabs[tabPageIdx])
                                     {
                                         // Period, Width
-                                        if (this.PulseWidth.Visible || this.PulseDutyCycle.Visible || this.PulsePeriod.Visible)
+                                        if (this.PulseWidth.Visible || this.PulseDutyCycle.Visible || this.PulsePeriod.Visible || this.PulseFrequency.Visible)
                                         {
                                             try
                                             {
