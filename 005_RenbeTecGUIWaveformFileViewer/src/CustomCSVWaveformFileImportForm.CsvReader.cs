@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -139,8 +140,8 @@ namespace RenbeTec.GUI.WaveformFileViewer
 
             private static double ParseDouble(string value)
             {
-                // Parsing uses the current culture, so an empty or non-numeric field throws.
-                if (double.TryParse(value, out double result))
+                // Parsing uses the invariant culture, so an empty or non-numeric field throws.
+                if (double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double result))
                     return result;
                 throw new Exception("无效的数据,无法解析为 double: " + value);
             }
