@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -76,9 +77,13 @@ namespace RenbeTec.GUI.WaveformFileViewer
                     // 检查是否有足够的列
                     if (colIndex < values.Length)
                     {
-                        // A short row just skips the missing channels, so a channel list can end
-                        // up shorter than XAxis. Later lookups by row index assume equal lengths.
+                        // A short row fills the missing channels with 0, so each channel list
+                        // stays as long as XAxis. Later lookups by row index assume equal lengths.
                         parsedData.Channels[channelNames[ch]].Add(ParseDouble(values[colIndex]));
+                    }
+                    else
+                    {
+                        parsedData.Channels[channelNames[ch]].Add(0);
                     }
                 }
             }
@@ -125,10 +130,10 @@ namespace RenbeTec.GUI.WaveformFileViewer
             double result;
             // TryParse转换，用于检查一个字符串是否可以转换为特定的类型
             // 如果转换成功则返回true，并将转换结果储存到out的result中
-            if (!double.TryParse(value, out result))
+            if (!double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result))
             {
-                // Unparsable text becomes 0 with no error. It is parsed with the current culture,
-                // so a decimal comma can split or misread values.
+                // Unparsable text becomes 0 with no error. It is parsed with the invariant culture,
+                // so a dot is always the decimal separator.
                 return 0;
             }
             return result;
