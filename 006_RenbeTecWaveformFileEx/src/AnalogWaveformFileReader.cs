@@ -216,10 +216,17 @@ namespace RenbeTec.WaveformFileEx
             // same block size reuse one array.
             if (_reusedReadBuffer.Length != numOfByteToRead)
                 _reusedReadBuffer = new byte[numOfByteToRead];
-            // Stream.Read may return fewer bytes than requested, and the return value is not
-            // checked, so near the end of the file the rest of the buffer keeps bytes from the
-            // previous read.
-            fs.Read(_reusedReadBuffer, 0, numOfByteToRead);
+            // Stream.Read may return fewer bytes than requested, so it is repeated until the block
+            // is full or the file ends; any part of the buffer left unfilled is zeroed.
+            int numOfByteRead = 0;
+            while (numOfByteRead < numOfByteToRead)
+            {
+                int n = fs.Read(_reusedReadBuffer, numOfByteRead, numOfByteToRead - numOfByteRead);
+                if (n <= 0)
+                    break;
+                numOfByteRead += n;
+            }
+            Array.Clear(_reusedReadBuffer, numOfByteRead, numOfByteToRead - numOfByteRead);
             // BlockCopy fills the 2-D array in row-major order, so the file is expected to be
             // interleaved: all channels of sample 0, then all channels of sample 1, and so on.
             Buffer.BlockCopy(_reusedReadBuffer, 0, t, 0, numOfByteToRead);
