@@ -72,8 +72,8 @@ namespace JalvaVio.Data
         public void Stop()
         {
             _isRunning = false;
-            // Stop assumes Start has already run; before that the token source is null.
-            _cancellationTokenSource.Cancel();
+            // Before Start has run the token source is null and there is nothing to cancel.
+            _cancellationTokenSource?.Cancel();
         }
 
         /// <summary>
@@ -87,14 +87,15 @@ namespace JalvaVio.Data
                 return null;
             }
             double[,] latestData;
-            // TryPeek returns the oldest queued block, and the loop then empties the whole queue.
+            // TryPeek returns the oldest queued block; the loop then empties the whole queue and keeps the newest.
             if (_dataQueue.TryPeek(out latestData))  // 获取第一个数据，但不出队
             {
                 // 继续读出剩下的所有数据, AO虚拟板卡，产生数据有时不用这段代码居然会报错
                 double[,] dequeuedData;
                 while (_dataQueue.TryDequeue(out dequeuedData))
                 {
-                    // 什么也不做，只是确保所有数据都被读出
+                    // 确保所有数据都被读出，并保留最后出队的（最新）数据
+                    latestData = dequeuedData;
                 }
             }
 
