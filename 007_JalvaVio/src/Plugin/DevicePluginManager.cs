@@ -251,7 +251,7 @@ namespace JalvaVio.Plugin
                 // A cached actuator is reused only while its TargetInstance is a Form that is not
                 // disposed; otherwise a new actuator is created and replaces the cache entry, so
                 // each live form keeps one actuator per key.
-                if (actuatorMap.ContainsKey(key) && !(actuatorMap[key].TargetInstance as Form).IsDisposed)
+                if (actuatorMap.ContainsKey(key) && actuatorMap[key].TargetInstance is Form form && !form.IsDisposed)
                     return actuatorMap[key];
                 if (_device2pluginMap.ContainsKey(key))
                 {
@@ -317,7 +317,7 @@ namespace JalvaVio.Plugin
             // Counter actuators are cached per counter, so one board can hold several, one for
             // each counterID.
             var key = new Tuple<string, string, string, string>(moduleName, boardName, platform, counterID);
-            if (_counterIOPluginActuatorMap.ContainsKey(key) && !(_counterIOPluginActuatorMap[key].TargetInstance as Form).IsDisposed)
+            if (_counterIOPluginActuatorMap.ContainsKey(key) && _counterIOPluginActuatorMap[key].TargetInstance is Form form && !form.IsDisposed)
                 return _counterIOPluginActuatorMap[key];
             if (_device2pluginMap.ContainsKey(new Tuple<string, string, string>(moduleName, boardName, platform)))
             {
