@@ -411,6 +411,7 @@ namespace JalvaVio.UI
             if (IsOneShotModeRunning)
             {
                 this._actuator.Stop();
+                _dataPortal.DataPublished -= dataPublished;
             }
             else
             {
