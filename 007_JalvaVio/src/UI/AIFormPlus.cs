@@ -133,7 +133,7 @@ namespace JalvaVio.UI
                     catchStart = (pendingData.GetLength(0));
                 for (int j = 0; j < _pendingDataBufferPre.GetLength(1); j++)
                 {
-                    int a = 0;
+                    int a = Math.Max(0, pendingData.GetLength(0) - _pendingDataBufferPre.GetLength(0));
                     for (int i = 0; i < _pendingDataBufferPre.GetLength(0); i++)
                     {
                         if (i < _pendingDataBufferPre.GetLength(0) - pendingData.GetLength(0))
