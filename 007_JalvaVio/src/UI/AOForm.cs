@@ -357,6 +357,7 @@ namespace JalvaVio.UI
                 this.HandleError(ex);
             }
 
+            _isRunning = false;
             _guiStartOrStop.State = true;
             _guiStartOrStop.Image = Properties.Resources.start;
             _guiShowChart.Enabled = true;
