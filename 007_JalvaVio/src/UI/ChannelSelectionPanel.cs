@@ -74,6 +74,11 @@ namespace JalvaVio.UI
             // ItemCheck fires before the state changes, so NewValue is the value to store. Select
             // all and unselect all raise ChannelSelectionChanged once per changed item, with null
             // event args.
+            if (this._channelSelections == null)
+            {
+                e.NewValue = e.CurrentValue;
+                return;
+            }
             this._channelSelections[e.Index] = e.NewValue == CheckState.Checked;
             this.ChannelSelectionChanged?.Invoke(this, null);
         }
