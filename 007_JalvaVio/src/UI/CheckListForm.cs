@@ -54,6 +54,17 @@ namespace JalvaVio.UI
                 var temp = this.checkedListBox.CheckedIndices.Cast<int>().ToArray();
                 this.CheckedItems = temp.Select((int i) => { return this.Items[i]; }).ToArray();
             };
+
+            // ItemCheck fires before the check state changes, so the new state is applied from the event args.
+            this.checkedListBox.ItemCheck += (s, e) =>
+            {
+                var indices = this.checkedListBox.CheckedIndices.Cast<int>().Where(i => i != e.Index).ToList();
+                if (e.NewValue == CheckState.Checked)
+                {
+                    indices.Add(e.Index);
+                }
+                this.CheckedItems = indices.OrderBy(i => i).Select((int i) => { return this.Items[i]; }).ToArray();
+            };
         }
     }
 }
