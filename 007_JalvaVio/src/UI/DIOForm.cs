@@ -49,7 +49,10 @@ namespace JalvaVio.UI
             _actuator = DevicePluginManager.GetDigitalIOPluginActuator(moduleName, resourceName, platformName);
             // Resets the button when the task ends without a click; unsubscribed when the form
             // closes.
-            _actuator.TaskTerminated += DIOActuator_TaskTerminated;
+            if (_actuator != null)
+            {
+                _actuator.TaskTerminated += DIOActuator_TaskTerminated;
+            }
         }
 
         private void StartOrStop_Click(object sender, EventArgs e)
@@ -83,6 +86,10 @@ namespace JalvaVio.UI
         {
             // The plugin view is a Form; it must stop being top-level before it can sit inside the
             // panel.
+            if (_actuator == null)
+            {
+                return;
+            }
             Form frm = (_actuator.TargetInstance) as Form;
             frm.TopLevel = false;
             frm.FormBorderStyle = FormBorderStyle.None;
