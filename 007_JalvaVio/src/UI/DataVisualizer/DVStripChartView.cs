@@ -477,16 +477,15 @@ namespace JalvaVio.UI.DataVisualizer
 
             };
 
-            Task.Run(async delegate 
+            Task storeTask = Task.Run(async delegate 
             {
                 double[,] totalDataTemp = null;
-                // With every channel selected, no copy is made, so _totalData becomes the shared
-                // transposed buffer itself and the next block with the same shape overwrites it in
-                // place.
+                // With every channel selected, the transposed buffer is copied whole, so the next
+                // block with the same shape does not overwrite the array being plotted.
                 if (_selectedChnCount == _totalChannelCount)
                 {
 
-                    totalDataTemp = _dataTranposed;
+                    totalDataTemp = (double[,])_dataTranposed.Clone();
                 }
                 else
                 {
@@ -511,25 +510,7 @@ namespace JalvaVio.UI.DataVisualizer
                     }
                 }
 
-                // True only for the first block after _totalData was null. The BeginInvoke below
-                // posts the update before this task assigns _totalData, so on the first block that
-                // update can find null and return; this extra post draws the first block once it
-                // is stored.
-                bool first = _totalData == null && totalDataTemp != null;
-
                 _totalData = totalDataTemp;
-
-
-                if (first)
-                {
-                    try
-                    {
-                        this._chartX.BeginInvoke(uiUpdateAction);
-                    }
-                    catch (Exception)
-                    {
-                    }
-                }
             });
 
 
@@ -538,9 +519,17 @@ namespace JalvaVio.UI.DataVisualizer
             try
             {
                
-                // Posted straight away without waiting for the task above, so it may draw the
-                // block stored by an earlier call rather than this one.
-                this._chartX.BeginInvoke(uiUpdateAction);
+                // Posted once the task above has stored this block, so it draws this block.
+                storeTask.ContinueWith(t =>
+                {
+                    try
+                    {
+                        this._chartX.BeginInvoke(uiUpdateAction);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                });
             }
             catch (Exception)
             {
