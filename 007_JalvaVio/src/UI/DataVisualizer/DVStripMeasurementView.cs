@@ -83,7 +83,6 @@ namespace JalvaVio.UI.DataVisualizer
                 {
                     UpdateData(d);
                 }
-                _isWorking = false;
             }
             catch (Exception)
             {
@@ -116,10 +115,6 @@ namespace JalvaVio.UI.DataVisualizer
 
         public void UpdateData(object data)
         {
-            // Marks an update in progress, so DataRecieved skips incoming blocks until this flag
-            // is cleared.
-            _isWorking = true;
-
             DateTime tick = DateTime.Now;
 
             double[,] _data = data as double[,];
@@ -380,15 +375,16 @@ namespace JalvaVio.UI.DataVisualizer
                     _dataList = dataList;
                 }
             }
-            Task.Run(() => UpdateJobAsync());
+            // Marks an update in progress, so DataRecieved skips incoming blocks until the
+            // background job clears this flag.
+            _isWorking = true;
+            Task.Run(async () => { try { await UpdateJobAsync(); } finally { _isWorking = false; } });
 
             try
             {
                 _dataGridView.BeginInvoke(uiUpdateAction);
             }
             catch { }
-
-            _isWorking = false;
         }
 
         /// <summary>
