@@ -87,7 +87,7 @@ namespace JalvaVio.UI
             if (_drawerOnTopOrLeft)
                 _splitContainer.SplitterDistance = _splitterDistance;
             else
-                _splitContainer.SplitterDistance = _splitContainer.Width - _splitterDistance;
+                _splitContainer.SplitterDistance = (_isVertical ? _splitContainer.Width : _splitContainer.Height) - _splitterDistance;
 
             _splitContainer.SplitterWidth = _splitterWidth;
             _splitContainer.IsSplitterFixed = true; //不能拖动改变比例
