@@ -42,7 +42,7 @@ namespace SeeSharpTools.JY.DSP.Measurements
                 var range = maxValue - minValue;
 
                 bool doHistogram = true;
-                if (setting == null || setting.Method == HighLowStateMethod.Histogram || setting.Method == HighLowStateMethod.Adaptive)
+                if ((setting == null || setting.Method == HighLowStateMethod.Histogram || setting.Method == HighLowStateMethod.Adaptive) && range > 0)
                 {
                     int histogramSize = 256;
                     if (setting != null)
@@ -59,8 +59,8 @@ namespace SeeSharpTools.JY.DSP.Measurements
                         // Bin index is the offset from the minimum scaled to histogramSize bins.
                         // Example: min 0, range 5, 256 bins, sample 2.5 gives bin 128. The maximum
                         // sample lands on index histogramSize, so the next line clamps it into the
-                        // last bin. When every sample is equal, range is zero, the division yields
-                        // NaN, and the cast gives an undefined bin index.
+                        // last bin. When every sample is equal, range is zero, so this loop is
+                        // skipped and the levels come from max/min.
                         binIndex = (int)Math.Floor(value * (histogramSize) / range);
                         binIndex = binIndex >= histogramSize ? histogramSize - 1 : binIndex;
                         // Each bin keeps both the sum of offsets and a count, so a level can be
@@ -780,7 +780,7 @@ namespace SeeSharpTools.JY.DSP.Measurements
                         end = waveforms[n].Length - 1;
                         temp0 = (midLevel * dt + start * dt * waveforms[n][start + 1] - dt * (start + 1) * waveforms[n][start]) / (waveforms[n][start + 1] - waveforms[n][start]);
                         temp1 = (midLevel * dt + wasEnd * dt * waveforms[n][wasEnd + 1] - dt * (wasEnd + 1) * waveforms[n][wasEnd]) / (waveforms[n][wasEnd + 1] - waveforms[n][wasEnd]);
-                        StartTime = (midLevel * dt + end * dt * highLevel - dt * (end + 1) * waveforms[n][end]) / (highLevel - waveforms[n][end]);
+                        StartTime = double.NaN;
                     }
                     else
                     {
@@ -992,6 +992,10 @@ namespace SeeSharpTools.JY.DSP.Measurements
                                     while (i < waveforms[n].Length - 1 && waveforms[n][i] > lowLevel) { ++i; }
                                 }
                                 startFound = true;
+                                if (i >= waveforms[n].Length - 1)
+                                {
+                                    break;
+                                }
                             }
 
                             isRisingEdgeCross = isRisingEdge(waveforms[n][i], waveforms[n][i + 1], midLevel);
@@ -1024,6 +1028,10 @@ namespace SeeSharpTools.JY.DSP.Measurements
                                             while (i < waveforms[n].Length - 1 && waveforms[n][i] > lowLevel) { ++i; }
                                         }
                                         endFound = true;
+                                        if (i >= waveforms[n].Length - 1)
+                                        {
+                                            break;
+                                        }
                                     }
 
                                     isRisingEdgeCross = isRisingEdge(waveforms[n][i], waveforms[n][i + 1], midLevel);
@@ -1041,7 +1049,12 @@ namespace SeeSharpTools.JY.DSP.Measurements
                         }
 
                         // In all-cycles mode the next search resumes from the closing crossing,
-                        // but it does not step back, so consecutive cycles may skip one edge.
+                        // so consecutive cycles share their edges.
+                        if (newStart && cycleNumber < 0)
+                        {
+                            --i;
+                        }
+
                         if (has_start_end)
                         {
                             // the data from start index to end index is one cycle
@@ -1876,17 +1889,17 @@ namespace SeeSharpTools.JY.DSP.Measurements
                             var crossIndex = FindCrossIndex(waveforms[n], (int)Math.Ceiling(start_time / dt), lowLevel, polarity, false);
                             if (crossIndex > 0) { pre_endTime = FitAndGetX(new[] { crossIndex * dt, (crossIndex - 1) * dt }, new[] { waveforms[n][crossIndex], waveforms[n][crossIndex - 1] }, lowLevel); }
 
-                            crossIndex = FindCrossIndex(waveforms[n], (int)Math.Ceiling(start_time / dt), highLevel, polarity, true);
-                            if (crossIndex < waveforms[n].Length - 1) { post_startTime = FitAndGetX(new[] { crossIndex * dt, (crossIndex + 1) * dt }, new[] { waveforms[n][crossIndex], waveforms[n][crossIndex + 1] }, highLevel); }
+                            crossIndex = FindCrossIndex(waveforms[n], (int)Math.Floor(start_time / dt) - 1, highLevel, polarity, true);
+                            if (crossIndex >= 0 && crossIndex < waveforms[n].Length - 1) { post_startTime = FitAndGetX(new[] { crossIndex * dt, (crossIndex + 1) * dt }, new[] { waveforms[n][crossIndex], waveforms[n][crossIndex + 1] }, highLevel); }
                         }
                         else
                         {
                             var crossIndex = FindCrossIndex(waveforms[n], (int)Math.Ceiling(start_time / dt), highLevel, polarity, false);
                             if (crossIndex > 0) { pre_endTime = FitAndGetX(new[] { crossIndex * dt, (crossIndex - 1) * dt }, new[] { waveforms[n][crossIndex], waveforms[n][crossIndex - 1] }, highLevel); }
 
-                            crossIndex = FindCrossIndex(waveforms[n], (int)Math.Ceiling(start_time / dt), lowLevel, polarity, true);
+                            crossIndex = FindCrossIndex(waveforms[n], (int)Math.Floor(start_time / dt) - 1, lowLevel, polarity, true);
 
-                            if (crossIndex < waveforms[n].Length - 1)
+                            if (crossIndex >= 0 && crossIndex < waveforms[n].Length - 1)
                             {
                                 post_startTime = FitAndGetX(new[] { crossIndex * dt, (crossIndex + 1) * dt }, new[] { waveforms[n][crossIndex], waveforms[n][crossIndex + 1] }, lowLevel);
                             }

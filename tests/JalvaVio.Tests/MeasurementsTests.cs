@@ -42,6 +42,15 @@ namespace JalvaVio.Tests
         }
 
         [Fact]
+        public void AmplitudeLevelAnalysis_AFlatSignalGivesItsValueForBothLevels()
+        {
+            var flat = new double[100];
+            for (int i = 0; i < flat.Length; i++) { flat[i] = 1.5; }
+            WaveformMeasurements.AmplitudeLevelAnalysis(flat, Histogram, out double amplitude, out double high, out double low);
+            Assert.Equal((0.0, 1.5, 1.5), (amplitude, high, low));
+        }
+
+        [Fact]
         public void AmplitudeLevelAnalysis_AdaptiveFallsBackToExtremesOnARamp()
         {
             // A ramp spreads its samples evenly, so no histogram bin holds over 5 % of them.
@@ -93,6 +102,28 @@ namespace JalvaVio.Tests
             WaveformMeasurements.PulseMeasurement(Trapezoid(2), Dt, Histogram, PulsePolarity.High, Percent, 5,
                 out double period, out double width, out double duty, out _);
             Assert.True(double.IsNaN(period) && double.IsNaN(width) && double.IsNaN(duty));
+        }
+
+        [Fact]
+        public void PulseMeasurement_APulseWithoutTheNextRisingEdgeHasAWidthButNoPeriod()
+        {
+            WaveformMeasurements.PulseMeasurement(Trapezoid(1), Dt, Histogram, PulsePolarity.High, Percent, 1,
+                out double period, out double width, out double duty, out _);
+            Assert.Equal((HighSamples + Edge) * Dt, width, 12);
+            Assert.True(double.IsNaN(period) && double.IsNaN(duty));
+        }
+
+        [Fact]
+        public void CycleRmsMeanAnalysis_AllCyclesFollowEachOtherEdgeToEdge()
+        {
+            WaveformMeasurements.CycleRmsMeanAnalysis(Trapezoid(5), Dt, Histogram, Percent, out double[] _, out double[] _, out MeasurementInfo[] cycles);
+            // Cycles start on each rising mid crossing; the fifth runs into the end of the data.
+            Assert.Equal(5, cycles.Length);
+            for (int k = 0; k < 4; k++)
+            {
+                Assert.Equal((LowSamples + Edge / 2.0 + k * Period) * Dt, cycles[k].StartTime, 12);
+                Assert.Equal(Period * Dt, cycles[k].EndTime - cycles[k].StartTime, 12);
+            }
         }
 
         [Fact]
