@@ -375,7 +375,7 @@ namespace RenbeTec.DspPlugin.ExpressFilter
                         string ex_str = $"{MyEngineName}数据处理出错：";
                         // Handlers run on a thread-pool thread, so a slow or failing handler
                         // cannot stall the loop.
-                        AggregateExceptionOccured?.BeginInvoke(this, new AggregateExceptionOccuredEventArgs(DateTime.Now, ex_str, ex), null, null);
+                        Task.Run(() => AggregateExceptionOccured?.Invoke(this, new AggregateExceptionOccuredEventArgs(DateTime.Now, ex_str, ex)));
                     }
                     finally
                     {
@@ -399,7 +399,7 @@ namespace RenbeTec.DspPlugin.ExpressFilter
             {
                 // Raised asynchronously once the loop ends. It carries the error only when an
                 // exception escaped the loop itself.
-                TaskCompleted?.BeginInvoke(this, result, null, null);
+                Task.Run(() => TaskCompleted?.Invoke(this, result));
             }
         }
 
@@ -407,7 +407,8 @@ namespace RenbeTec.DspPlugin.ExpressFilter
         {
             if (DataAvailable != null)
             {
-                var asyncResult = DataAvailable.BeginInvoke(sender, e, null, null);
+                var dataAvailable = DataAvailable;
+                var asyncResult = Task.Run(() => dataAvailable(sender, e));
                 while (!asyncResult.IsCompleted)
                 {
                     if (cancellationTokenSouce != null && cancellationTokenSouce.IsCancellationRequested)
@@ -416,11 +417,11 @@ namespace RenbeTec.DspPlugin.ExpressFilter
                     }
                     Thread.Sleep(1);
                 }
-                // EndInvoke runs only when the call finished, so handler exceptions are rethrown
+                // The result is read only when the call finished, so handler exceptions are rethrown
                 // here. If the wait was abandoned on cancellation, the result is left uncollected.
                 if (asyncResult.IsCompleted)
                 {
-                    DataAvailable.EndInvoke(asyncResult);
+                    asyncResult.GetAwaiter().GetResult();
                 }
             }
         }

@@ -386,7 +386,7 @@ namespace RenbeTec.GUI.SignalAnalysisView
 
         private void OnAggregateExceptionOccured(object sender, AggregateExceptionOccuredEventArgs e)
         {
-            AggregateExceptionOccured?.BeginInvoke(sender, e, null, null);
+            Task.Run(() => AggregateExceptionOccured?.Invoke(sender, e));
         }
 
         private void saveSamplesButton_Click(object sender, EventArgs e)

@@ -563,24 +563,25 @@ namespace RenbeTec.GUI.SignalAnalysisView
         {
             if (AnalysisCompleted != null)
             {
-                // The subscriber runs through the delegate's BeginInvoke, and this loop waits for
-                // it by polling every 1 ms. A slow AnalysisCompleted handler therefore holds up
-                // the engine. Cancellation ends the wait early, and EndInvoke is called only for a
-                // finished call.
-                IAsyncResult asyncResult = AnalysisCompleted.BeginInvoke(sender, e, null, null);
+                // The subscribers run on a pool thread, and this loop waits for them by polling
+                // every 1 ms. A slow AnalysisCompleted handler therefore holds up the engine.
+                // Cancellation ends the wait early, and the result is read only for a finished
+                // call.
+                var analysisCompleted = AnalysisCompleted;
+                Task asyncResult = Task.Run(() => analysisCompleted(sender, e));
                 while (!asyncResult.IsCompleted)
                 {
                     if (cancellationTokenSouce != null && cancellationTokenSouce.IsCancellationRequested) break;
                     Thread.Sleep(1);
                 }
-                if (asyncResult.IsCompleted) AnalysisCompleted.EndInvoke(asyncResult);
+                if (asyncResult.IsCompleted) asyncResult.GetAwaiter().GetResult();
             }
         }
         private void OnTaskCompleted(object sender, TaskCompletedEventArgs e)
-            => TaskCompleted?.BeginInvoke(sender, e, null, null);
+            => Task.Run(() => TaskCompleted?.Invoke(sender, e));
 
         private void OnAggregateExceptionOccured(object sender, AggregateExceptionOccuredEventArgs e)
-            => AggregateExceptionOccured?.BeginInvoke(sender, e, null, null);
+            => Task.Run(() => AggregateExceptionOccured?.Invoke(sender, e));
 
         private void RealWaveformTimeDomainAnalysisView_FormClosing(object sender, FormClosingEventArgs e)
         {
