@@ -74,6 +74,7 @@ namespace JalvaVio.UI
             _aIFormPlusSetting = new AIFormPlusSetting();
 
             _actuator = Plugin.DevicePluginManager.GetAnalogInputPluginActuator(moduleName, resourceName, platformName);
+            if (_actuator == null) return;
             _actuator.SamplingInformationChanged += AIActuator_SamplingInformationChanged;
             _actuator.TaskTerminated += AIActuator_TaskTerminated;
             // The actuator fills this queue and BgWorker_DoWork drains it.
@@ -236,6 +237,7 @@ namespace JalvaVio.UI
 
         private void AIFormPlus_Shown(object sender, EventArgs e)
         {
+            if (_actuator == null) return;
             try
             {
                 // The actuator's settings form is embedded as a child control; a form must have

@@ -95,6 +95,7 @@ namespace JalvaVio.UI
             _eventForSamplingInfoUpdated = new AutoResetEvent(false);
 
             _actuator = Plugin.DevicePluginManager.GetAnalogOutputPluginActuator(moduleName, resourceName, platformName);
+            if (_actuator == null) return;
             _actuator.SamplingInformationChanged += this.AOActuator_SamplingInformationChanged;
             _actuator.TaskTerminated += AOActuator_TaskTerminated;
 
@@ -168,6 +169,7 @@ namespace JalvaVio.UI
 
         private void AOForm_Shown(object sender, EventArgs e)
         {
+            if (_actuator == null) return;
             // TopLevel must be false before a Form can be added to a Controls collection as a
             // child control.
             var form = (this._actuator.TargetInstance as Frm);

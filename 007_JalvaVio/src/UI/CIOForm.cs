@@ -49,6 +49,7 @@ namespace JalvaVio.UI
             InitializeComponent();
             Text = "Counter " + counterID;
             _actuator = DevicePluginManager.GetCounterIOPluginActuator(moduleName, resourceName, platformName, counterID);
+            if (_actuator == null) return;
             // Lets a task that ends by itself reset the button; removed again in FormClosing.
             _actuator.TaskTerminated += CIOActuator_TaskTerminated;
         }
@@ -82,6 +83,7 @@ namespace JalvaVio.UI
 
         private void CIOForm_Shown(object sender, EventArgs e)
         {
+            if (_actuator == null) return;
             // The plugin view is a Form, so it must stop being top-level before it can be added to
             // a control collection.
             Form frm = (_actuator.TargetInstance) as Form;

@@ -64,6 +64,7 @@ namespace JalvaVio.UI
             _eventForSamplingInfoUpdated = new System.Threading.AutoResetEvent(initialState: false);
 
             _actuator = DevicePluginManager.GetDynamicDigitalInputPluginActuator(moduleName, resourceName, platformName);
+            if (_actuator == null) return;
             // Both handlers are removed again in DynamicDIForm_FormClosing.
             _actuator.SamplingInformationChanged += DynamicDIActuator_SamplingInformationChanged;
             _actuator.TaskTerminated += DynamicDIActuator_TaskTerminated;
@@ -113,6 +114,7 @@ namespace JalvaVio.UI
 
         private void DynamicDIForm_Shown(object sender, EventArgs e)
         {
+            if (_actuator == null) return;
             try
             {
                 // 设置ActuatorForm显示
