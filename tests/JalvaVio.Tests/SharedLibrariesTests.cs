@@ -62,7 +62,7 @@ namespace JalvaVio.Tests
             Directory.CreateDirectory(logPath);
             Environment.SetEnvironmentVariable("LOG_PATH", logPath);
             // The config that JalvaVio ships (bin/ is beside the numbered part folders).
-            LoggerManager.Initialize(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "007_JalvaVio", "src", "log4net.config"));
+            LoggerManager.Initialize(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "JalvaVio", "log4net.config"));
 
             var log = LoggerManager.GetLogger(typeof(SharedLibrariesTests));
             log.Error("analysis failed", new InvalidOperationException("bad frame"));
