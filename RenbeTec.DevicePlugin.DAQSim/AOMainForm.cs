@@ -108,11 +108,11 @@ namespace RenbeTec.DevicePlugin.DAQSim
             {
                 // A task still running from an earlier start is stopped before reconfiguring. The
                 // flag is set before the worker starts.
-                if ((_aoTaskGlobalInfo as AOTaskGlobalInfo).IsDaqRunning)
+                if (_aoTaskGlobalInfo.IsDaqRunning)
                 {
-                    (_aoTaskGlobalInfo as AOTaskGlobalInfo).AOTask.Stop();
+                    _aoTaskGlobalInfo.AOTask.Stop();
                 }
-                (_aoTaskGlobalInfo as AOTaskGlobalInfo).IsDaqRunning = true;
+                _aoTaskGlobalInfo.IsDaqRunning = true;
 
                 Task.Run(delegate
                 {
@@ -150,12 +150,12 @@ namespace RenbeTec.DevicePlugin.DAQSim
                     {
                         // Cells in the selected column hold bool values, set to true when rows are
                         // added.
-                        if ((bool)this.chnInfoDataGridView.Rows[i].Cells[(int)INDEX_COL_SELECTED].Value)
+                        if ((bool)this.chnInfoDataGridView.Rows[i].Cells[INDEX_COL_SELECTED].Value)
                         {
-                            double _max = Convert.ToDouble(this.chnInfoDataGridView.Rows[i].Cells[(int)INDEX_COL_MAX].Value.ToString());
-                            double _min = Convert.ToDouble(this.chnInfoDataGridView.Rows[i].Cells[(int)INDEX_COL_MIN].Value.ToString());
-                            double _amp = Convert.ToDouble(this.chnInfoDataGridView.Rows[i].Cells[(int)INDEX_COL_AMP].Value.ToString());
-                            double _freq = Convert.ToDouble(this.chnInfoDataGridView.Rows[i].Cells[(int)INDEX_COL_FREQ].Value.ToString());
+                            double _max = Convert.ToDouble(this.chnInfoDataGridView.Rows[i].Cells[INDEX_COL_MAX].Value.ToString());
+                            double _min = Convert.ToDouble(this.chnInfoDataGridView.Rows[i].Cells[INDEX_COL_MIN].Value.ToString());
+                            double _amp = Convert.ToDouble(this.chnInfoDataGridView.Rows[i].Cells[INDEX_COL_AMP].Value.ToString());
+                            double _freq = Convert.ToDouble(this.chnInfoDataGridView.Rows[i].Cells[INDEX_COL_FREQ].Value.ToString());
 
                             // One selected row with Max below Min abandons the whole start before
                             // any channel is configured.
@@ -189,11 +189,11 @@ namespace RenbeTec.DevicePlugin.DAQSim
                     _dataToWrite = new double[_sampleLen, _channels.Count];
                     for (int ch = 0; ch < _channels.Count; ++ch)
                     {
-                        double _amp = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[ch]].Cells[(int)INDEX_COL_AMP].Value.ToString());
-                        double _dc = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[ch]].Cells[(int)INDEX_COL_DCOFFSET].Value.ToString());
-                        double _freq = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[ch]].Cells[(int)INDEX_COL_FREQ].Value.ToString());
+                        double _amp = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[ch]].Cells[INDEX_COL_AMP].Value.ToString());
+                        double _dc = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[ch]].Cells[INDEX_COL_DCOFFSET].Value.ToString());
+                        double _freq = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[ch]].Cells[INDEX_COL_FREQ].Value.ToString());
 
-                        string _waveType = (string)this.chnInfoDataGridView.Rows[_channels[ch]].Cells[(int)INDEX_COL_WAVETYPE].Value;
+                        string _waveType = (string)this.chnInfoDataGridView.Rows[_channels[ch]].Cells[INDEX_COL_WAVETYPE].Value;
                         double[] _chData = GetWaveData(_updateRate, _waveType, _sampleLen, _amp, _dc, _freq);
                         for (int i = 0; i < _sampleLen; ++i)
                         {
@@ -214,10 +214,10 @@ namespace RenbeTec.DevicePlugin.DAQSim
 
                         for (int i = 0; i < _channels.Count; ++i)
                         {
-                            double initDC = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[(int)INDEX_COL_DCOFFSET].Value.ToString());
+                            double initDC = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[INDEX_COL_DCOFFSET].Value.ToString());
                             buf[i] = initDC;
-                            double _minRange = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[(int)INDEX_COL_MIN].Value.ToString());
-                            double _maxRange = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[(int)INDEX_COL_MAX].Value.ToString());
+                            double _minRange = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[INDEX_COL_MIN].Value.ToString());
+                            double _maxRange = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[INDEX_COL_MAX].Value.ToString());
                             _aoTaskGlobalInfo.AOTask.AddChannel(_channels[i], _minRange, _maxRange);
                         }
 
@@ -251,11 +251,11 @@ namespace RenbeTec.DevicePlugin.DAQSim
 
                         for (int i = 0; i < _channels.Count; ++i)
                         {
-                            double initDC = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[(int)INDEX_COL_DCOFFSET].Value.ToString());
+                            double initDC = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[INDEX_COL_DCOFFSET].Value.ToString());
                             buf[i] = initDC;
 
-                            double min = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[(int)INDEX_COL_MIN].Value.ToString());
-                            double max = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[(int)INDEX_COL_MAX].Value.ToString());
+                            double min = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[INDEX_COL_MIN].Value.ToString());
+                            double max = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[INDEX_COL_MAX].Value.ToString());
                             _aoTaskGlobalInfo.AOTask.AddChannel(_channels[i], min, max);
                         }
 
@@ -269,11 +269,11 @@ namespace RenbeTec.DevicePlugin.DAQSim
                         List<DDSConfig> configs = new List<DDSConfig>();
                         for (int i = 0; i < _channels.Count; ++i)
                         {
-                            double min = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[(int)INDEX_COL_MIN].Value.ToString());
-                            double max = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[(int)INDEX_COL_MAX].Value.ToString());
-                            string wave = (string)this.chnInfoDataGridView.Rows[_channels[i]].Cells[(int)INDEX_COL_WAVETYPE].Value;
-                            double amp = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[(int)INDEX_COL_AMP].Value.ToString());
-                            double freq = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[(int)INDEX_COL_FREQ].Value.ToString());
+                            double min = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[INDEX_COL_MIN].Value.ToString());
+                            double max = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[INDEX_COL_MAX].Value.ToString());
+                            string wave = (string)this.chnInfoDataGridView.Rows[_channels[i]].Cells[INDEX_COL_WAVETYPE].Value;
+                            double amp = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[INDEX_COL_AMP].Value.ToString());
+                            double freq = Convert.ToDouble(this.chnInfoDataGridView.Rows[_channels[i]].Cells[INDEX_COL_FREQ].Value.ToString());
 
                             _aoTaskGlobalInfo.AOTask.AddChannel(_channels[i], min, max);
                             var config = new DDSConfig()
@@ -327,11 +327,11 @@ namespace RenbeTec.DevicePlugin.DAQSim
         {
             // The task is stopped only when flagged running, but the flag is always cleared and
             // both the form and the grid are re-enabled.
-            if ((_aoTaskGlobalInfo as AOTaskGlobalInfo).IsDaqRunning)
+            if (_aoTaskGlobalInfo.IsDaqRunning)
             {
-                (_aoTaskGlobalInfo as AOTaskGlobalInfo).AOTask.Stop();
+                _aoTaskGlobalInfo.AOTask.Stop();
             }
-            (_aoTaskGlobalInfo as AOTaskGlobalInfo).IsDaqRunning = false;
+            _aoTaskGlobalInfo.IsDaqRunning = false;
 
             UIUtil.CrossThreadCallMethod(this, (Action)(() =>
             {
@@ -362,7 +362,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
             {
                 channelNames[i] = string.Format("AO{0}", _aoTaskGlobalInfo.Channels[i]);
             }
-            sampleRate = (_aoTaskGlobalInfo as AOTaskGlobalInfo).SampleRate;
+            sampleRate = _aoTaskGlobalInfo.SampleRate;
         }
 
         /// <summary>
@@ -443,7 +443,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
 
                 foreach (DataGridViewRow row in this.chnInfoDataGridView.Rows)
                 {
-                    row.Cells[(int)INDEX_COL_WAVETYPE].Value = "DC";
+                    row.Cells[INDEX_COL_WAVETYPE].Value = "DC";
                 }
                 
             }
