@@ -681,16 +681,16 @@ namespace RenbeTec.DevicePlugin.DAQSim
                 {
                     // One count is range/127 for Int8. A 5 V range gives about 0.03937 V per
                     // count.
-                    ichannelInfo.Scale = i.Range / 127.0;
+                    ichannelInfo.Scale = i.Range / DAQSimAITask.INT_8_SCALE_SIZE;
                 }
                 else if ((Common.DataType)this._analogWaveformRecordFile.DataType == Common.DataType.Int16)
                 {
                     // A 5 V range gives about 1.526e-4 V per count.
-                    ichannelInfo.Scale = i.Range / 32767.0;
+                    ichannelInfo.Scale = i.Range / DAQSimAITask.INT_16_SCALE_SIZE;
                 }
                 else if ((Common.DataType)this._analogWaveformRecordFile.DataType == Common.DataType.Int32)
                 {
-                    ichannelInfo.Scale = i.Range / 2147483647.0;
+                    ichannelInfo.Scale = i.Range / DAQSimAITask.INT_32_SCALE_SIZE;
                 }
                 else
                 {

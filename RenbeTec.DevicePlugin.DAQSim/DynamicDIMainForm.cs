@@ -252,7 +252,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
             }
             if (_diTask.DIRawTask.SimDODevice.WaveType == DAQSimDITask.SimDigitalWaveType.Pattern)
             {
-                string[] signalStrings = new string[4];
+                string[] signalStrings = new string[DAQSimDITask.PortCount];
                 for (int idx = 0x00000000; idx < digitalPatternDataGridView.RowCount; ++idx)
                 {
                     string str = digitalPatternDataGridView.Rows[idx].Cells[INDEX_COL_PATTERN].Value.ToString();
@@ -264,7 +264,7 @@ namespace RenbeTec.DevicePlugin.DAQSim
                 // of zero.
                 if (buffer == null)
                 {
-                    buffer = new byte[0x00000004][];
+                    buffer = new byte[DAQSimDITask.PortCount][];
                     for (int idx = 0x00000000; idx < buffer.Length; ++idx)
                     {
                         buffer[idx] = new byte[0x00000001];
