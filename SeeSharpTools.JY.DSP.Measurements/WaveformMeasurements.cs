@@ -262,20 +262,19 @@ namespace SeeSharpTools.JY.DSP.Measurements
                 try
                 {
 
-                    // There are three accumulator sets: the plain names hold duty cycle
-                    // (pulse/period), _pos holds period length, and _bak holds pulse width. The
-                    // names do not match what they store.
+                    // There are three accumulator sets: duty cycle (pulse width/period), period
+                    // length and pulse width.
                     var minDutyCycle = double.MaxValue;
-                    var minDutyCycle_bak = minDutyCycle;
-                    var minDutyCycle_pos = minDutyCycle;
+                    var minPulseWidth = minDutyCycle;
+                    var minPeriod = minDutyCycle;
 
                     var maxDutyCycle = double.MinValue;
-                    var maxDutyCycle_bak = maxDutyCycle;
-                    var maxDutyCycle_pos = maxDutyCycle;
+                    var maxPulseWidth = maxDutyCycle;
+                    var maxPeriod = maxDutyCycle;
 
                     var sumDutyCycle = 0.0;
-                    var sumDutyCycle_bak = sumDutyCycle;
-                    var sumDutyCycle_pos = sumDutyCycle;
+                    var sumPulseWidth = sumDutyCycle;
+                    var sumPeriod = sumDutyCycle;
 
                     // Fresh result objects replace the NaN defaults. A row that fails after this
                     // point therefore reports zero counts with null-equivalent zero fields instead
@@ -283,8 +282,8 @@ namespace SeeSharpTools.JY.DSP.Measurements
                     periodResults[n] = new PeriodAnalysisResult();
                     dutyCycleResults[n] = new PeriodAnalysisResult();
                     pulseResults[n] = new PeriodAnalysisResult();
-                    var cntP = 0;
-                    var cntD = 0;
+                    var periodCount = 0;
+                    var pulseCount = 0;
 
                     //Prepare the Input Reference Levels.
                     double highLevel, lowLevel, midLevel;
@@ -305,8 +304,8 @@ namespace SeeSharpTools.JY.DSP.Measurements
                         midLevel = lower[n] + amp * refLevel.Middle;   // adjust reference mid level
                     }
 
-                    double duty;
-                    double pulse;
+                    double period;
+                    double pulseWidth;
                     double temp0, temp1;
 
 
@@ -379,11 +378,11 @@ namespace SeeSharpTools.JY.DSP.Measurements
                             if (isPulseStart(waveforms[n][i], waveforms[n][i + 1], midLevel))
                             {
                                 has_start_end = true;
-                                // cntD counts pulses, that is start-to-pulse-start crossings. cntP
+                                // pulseCount counts pulses, that is start-to-pulse-start crossings. periodCount
                                 // counts only cycles that also found their closing crossing, which
                                 // is why the period and duty counts can be one less than the pulse
                                 // count.
-                                ++cntD;
+                                ++pulseCount;
                                 wasEnd = i;
 
                                 if (polarity == PulsePolarity.High)
@@ -401,7 +400,7 @@ namespace SeeSharpTools.JY.DSP.Measurements
                                     if (isPulseEnd(waveforms[n][i], waveforms[n][i + 1], midLevel))
                                     {
                                         end = i;
-                                        ++cntP;
+                                        ++periodCount;
                                         newStart = true;
                                         break;
                                     }
@@ -463,24 +462,24 @@ namespace SeeSharpTools.JY.DSP.Measurements
                         }
 
 
-                        // duty here is the period (start crossing to closing crossing), and pulse
-                        // is the width (start crossing to pulse-end crossing).
-                        duty = EndTime - temp0;
-                        pulse = temp1 - temp0;
+                        // The period runs from the start crossing to the closing crossing, and the
+                        // pulse width from the start crossing to the pulse-end crossing.
+                        period = EndTime - temp0;
+                        pulseWidth = temp1 - temp0;
 
                         // Period and duty-cycle statistics are updated only for closed cycles.
                         // Pulse width is updated for every detected pulse.
                         if (newStart)
                         {
-                            var dutyCycle = pulse / duty;
-                            if (maxDutyCycle_pos < duty)
+                            var dutyCycle = pulseWidth / period;
+                            if (maxPeriod < period)
                             {
-                                maxDutyCycle_pos = duty;
+                                maxPeriod = period;
                             }
 
-                            if (minDutyCycle_pos > duty)
+                            if (minPeriod > period)
                             {
-                                minDutyCycle_pos = duty;
+                                minPeriod = period;
                             }
 
                             if (maxDutyCycle < dutyCycle)
@@ -494,39 +493,39 @@ namespace SeeSharpTools.JY.DSP.Measurements
                             }
 
                             sumDutyCycle += dutyCycle;
-                            sumDutyCycle_pos += duty;
+                            sumPeriod += period;
                         }
 
-                        if (maxDutyCycle_bak < pulse)
+                        if (maxPulseWidth < pulseWidth)
                         {
-                            maxDutyCycle_bak = pulse;
+                            maxPulseWidth = pulseWidth;
                         }
 
-                        if (minDutyCycle_bak > pulse)
+                        if (minPulseWidth > pulseWidth)
                         {
-                            minDutyCycle_bak = pulse;
+                            minPulseWidth = pulseWidth;
                         }
 
-                        sumDutyCycle_bak += pulse;
+                        sumPulseWidth += pulseWidth;
                     }
 
                     // Now the results are known and it can compute the pro-cessed values. .
-                    periodResults[n].Count = cntP;
-                    periodResults[n].Maximum = maxDutyCycle_pos;
-                    periodResults[n].Minimum = minDutyCycle_pos;
+                    periodResults[n].Count = periodCount;
+                    periodResults[n].Maximum = maxPeriod;
+                    periodResults[n].Minimum = minPeriod;
                     // With no full cycle the average is 0, but the min and max stay at the
                     // ±double.MaxValue seeds.
-                    periodResults[n].Average = cntP > 0 ? sumDutyCycle_pos / cntP : 0;
+                    periodResults[n].Average = periodCount > 0 ? sumPeriod / periodCount : 0;
 
-                    pulseResults[n].Count = cntD;
-                    pulseResults[n].Maximum = maxDutyCycle_bak;
-                    pulseResults[n].Minimum = minDutyCycle_bak;
-                    pulseResults[n].Average = cntD > 0 ? sumDutyCycle_bak / cntD : 0;
+                    pulseResults[n].Count = pulseCount;
+                    pulseResults[n].Maximum = maxPulseWidth;
+                    pulseResults[n].Minimum = minPulseWidth;
+                    pulseResults[n].Average = pulseCount > 0 ? sumPulseWidth / pulseCount : 0;
 
-                    dutyCycleResults[n].Count = cntP;
+                    dutyCycleResults[n].Count = periodCount;
                     dutyCycleResults[n].Maximum = maxDutyCycle;
                     dutyCycleResults[n].Minimum = minDutyCycle;
-                    dutyCycleResults[n].Average = cntP > 0 ? sumDutyCycle / cntP : 0;
+                    dutyCycleResults[n].Average = periodCount > 0 ? sumDutyCycle / periodCount : 0;
 
                     // measurementInfo holds the first cycle's start, the last computed EndTime,
                     // and the reference levels that were actually used.
