@@ -18,7 +18,7 @@ using static JalvaVio.Tests.UiTest;
 namespace JalvaVio.Tests
 {
     /// <summary>
-    /// 007's AI window as DAQForm opens it for DAQSim:0: the plug-in's AIMainForm on the left, the
+    /// The program's AI window as DAQForm opens it for DAQSim:0: the plug-in's AIMainForm on the left, the
     /// time and frequency views on the right, driven through the window's click handlers.
     /// </summary>
     public class AIJobTests

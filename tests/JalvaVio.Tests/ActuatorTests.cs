@@ -12,7 +12,7 @@ using Xunit;
 namespace JalvaVio.Tests
 {
     /// <summary>
-    /// 011's actuators driving the built DAQSim plug-in, found in the base directory as the host
+    /// The actuators driving the built DAQSim plug-in, found in the base directory as the host
     /// finds it.
     /// </summary>
     public class ActuatorTests

@@ -15,7 +15,7 @@ using Xunit;
 namespace JalvaVio.Tests
 {
     /// <summary>
-    /// 001's simulated card, reached the way the program reaches it: by file name through the
+    /// The simulated card, reached the way the program reaches it: by file name through the
     /// actuators, with the settings typed into the plug-in's own forms.
     /// </summary>
     public class DAQSimTests

@@ -14,7 +14,7 @@ using static JalvaVio.Tests.UiTest;
 namespace JalvaVio.Tests
 {
     /// <summary>
-    /// 007's AO, DIO, CIO and Dynamic DI windows as DAQForm opens them for DAQSim:1, each with the
+    /// The program's AO, DIO, CIO and Dynamic DI windows as DAQForm opens them for DAQSim:1, each with the
     /// actuator it gets from DevicePluginManager, driven through their click handlers.
     /// </summary>
     public class DeviceFunctionJobTests

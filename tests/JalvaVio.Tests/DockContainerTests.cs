@@ -7,7 +7,7 @@ using Xunit;
 namespace JalvaVio.Tests
 {
     /// <summary>
-    /// 003's DockContainer as the AI, AO and Dynamic DI windows use it on Unix.
+    /// RenbeTec.GUI.Public's DockContainer as the AI, AO and Dynamic DI windows use it on Unix.
     /// </summary>
     public class DockContainerTests
     {

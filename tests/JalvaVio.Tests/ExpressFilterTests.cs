@@ -12,7 +12,7 @@ using Xunit;
 namespace JalvaVio.Tests
 {
     /// <summary>
-    /// 002's ExpressFilterPlugin as AIFormPlus drives it: settings from a JSON file, CommitDataNames
+    /// The ExpressFilterPlugin as AIFormPlus drives it: settings from a JSON file, CommitDataNames
     /// once, then Process on every block with the same output array.
     /// </summary>
     public class ExpressFilterTests

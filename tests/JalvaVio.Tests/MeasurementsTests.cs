@@ -5,7 +5,7 @@ using Xunit;
 namespace JalvaVio.Tests
 {
     /// <summary>
-    /// 008's WaveformMeasurements on made trapezoid waves, with the settings the time-domain views pass
+    /// WaveformMeasurements on made trapezoid waves, with the settings the time-domain views pass
     /// (256-bin histogram, 10/50/90 % reference levels).
     /// </summary>
     public class MeasurementsTests

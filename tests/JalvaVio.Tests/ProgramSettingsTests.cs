@@ -6,7 +6,7 @@ using Xunit;
 namespace JalvaVio.Tests
 {
     /// <summary>
-    /// 007's setting defaults that the start and the Settings window rely on.
+    /// The program's setting defaults that the start and the Settings window rely on.
     /// </summary>
     public class ProgramSettingsTests
     {

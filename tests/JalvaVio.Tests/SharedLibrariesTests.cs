@@ -10,7 +10,7 @@ using Xunit;
 namespace JalvaVio.Tests
 {
     /// <summary>
-    /// RenbeTec.Public.Struct and RenbeTec.EventLogger as 002, 004 and 007 use them.
+    /// RenbeTec.Public.Struct and RenbeTec.EventLogger as the filter plug-in, the views and the program use them.
     /// </summary>
     public class SharedLibrariesTests
     {

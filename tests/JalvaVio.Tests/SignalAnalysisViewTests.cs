@@ -13,7 +13,7 @@ using static JalvaVio.Tests.UiTest;
 namespace JalvaVio.Tests
 {
     /// <summary>
-    /// 004's views as 007 drives them: a page of the dock container, SetSamplingInformation,
+    /// The analysis views as the program drives them: a page of the dock container, SetSamplingInformation,
     /// Start, CommitData of a [samples, channels] block, then the results the view shows.
     /// </summary>
     public class SignalAnalysisViewTests

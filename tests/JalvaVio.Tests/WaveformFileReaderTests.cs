@@ -8,7 +8,7 @@ using Xunit;
 namespace JalvaVio.Tests
 {
     /// <summary>
-    /// 006's AnalogWaveformStreamFileReader as File playback uses it: a .wvf holding header and
+    /// The AnalogWaveformStreamFileReader as File playback uses it: a .wvf holding header and
     /// samples, or a raw .bin whose layout comes from a .wvf header beside it.
     /// </summary>
     public class WaveformFileReaderTests : IDisposable
