@@ -372,16 +372,8 @@ namespace RenbeTec.GUI.SignalAnalysisView
 
         private void OnTaskCompleted(object sender, TaskCompletedEventArgs e)
         {
-            // Delegate BeginInvoke runs the handler on the thread pool, so the engine does not
-            // wait for it. Each subscribed handler is started separately.
-            var handlers = TaskCompleted;
-            if (handlers != null)
-            {
-                foreach (TaskCompletedEventHandler handler in handlers.GetInvocationList())
-                {
-                    handler.BeginInvoke(sender, e, null, null);
-                }
-            }
+            // The handlers run on the thread pool, so the engine does not wait for them.
+            Task.Run(() => TaskCompleted?.Invoke(sender, e));
         }
 
         private void OnAggregateExceptionOccured(object sender, AggregateExceptionOccuredEventArgs e)

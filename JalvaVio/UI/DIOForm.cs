@@ -47,12 +47,10 @@ namespace JalvaVio.UI
         {
             InitializeComponent();
             _actuator = DevicePluginManager.GetDigitalIOPluginActuator(moduleName, resourceName, platformName);
+            if (_actuator == null) return;
             // Resets the button when the task ends without a click; unsubscribed when the form
             // closes.
-            if (_actuator != null)
-            {
-                _actuator.TaskTerminated += DIOActuator_TaskTerminated;
-            }
+            _actuator.TaskTerminated += DIOActuator_TaskTerminated;
         }
 
         private void StartOrStop_Click(object sender, EventArgs e)
@@ -84,12 +82,9 @@ namespace JalvaVio.UI
 
         private void DIOForm_Shown(object sender, EventArgs e)
         {
+            if (_actuator == null) return;
             // The plugin view is a Form; it must stop being top-level before it can sit inside the
             // panel.
-            if (_actuator == null)
-            {
-                return;
-            }
             Form frm = (_actuator.TargetInstance) as Form;
             frm.TopLevel = false;
             frm.FormBorderStyle = FormBorderStyle.None;
