@@ -38,10 +38,11 @@ namespace RenbeTec.DevicePlugin.DAQSim
             {
                 var bufIndex = 0;
 
-                // If a queue runs dry, the rest of that channel's slots are skipped and the next
-                // channel's data starts right after. This shifts the channel boundaries in buf.
+                // Each channel starts at its own samplesPerChannel slot. If a queue runs dry, the
+                // rest of that channel's slots are left as they are.
                 foreach (var gen in _generators)
                 {
+                    bufIndex = _generators.IndexOf(gen) * samplesPerChannel;
                     for (int j = 0; j < samplesPerChannel; j++)
                     {
                         if (_dataBuffer[_generators.IndexOf(gen)].Count > 0)
@@ -65,9 +66,8 @@ namespace RenbeTec.DevicePlugin.DAQSim
                 throw new Exception("ReadDataFailed");
             }
 
-            // Sets, rather than subtracts, the available count. The 2-D overload subtracts
-            // instead.
-            AvailableSamples = (ulong)samplesPerChannel;
+            // The count goes down by what was asked for, but never below zero.
+            AvailableSamples -= Math.Min(AvailableSamples, (ulong)samplesPerChannel);
         }
 
         public void ReadData(ref double[] buf, int timeOut = 10000)
@@ -135,9 +135,9 @@ namespace RenbeTec.DevicePlugin.DAQSim
                 throw new Exception("ReadDataFailed");
             }
 
-            // This is an unsigned subtraction. If samplesPerChannel is larger than
-            // AvailableSamples, it wraps around to a huge value.
-            AvailableSamples -= (ulong)samplesPerChannel;
+            // This is an unsigned subtraction, so it stops at zero when samplesPerChannel is
+            // larger than AvailableSamples.
+            AvailableSamples -= Math.Min(AvailableSamples, (ulong)samplesPerChannel);
         }
 
 
@@ -166,12 +166,12 @@ namespace RenbeTec.DevicePlugin.DAQSim
         Thread _thdWriteDataFile;
 
         /// <summary>
-        /// OpenOrCreate does not truncate. A shorter recording over an existing file leaves that
-        /// file's old bytes at the end.
+        /// Create truncates a file already at the path, so no old bytes are left after the
+        /// recording.
         /// </summary>
         private int CreateRecordFile()
         {
-            _fs = new FileStream(Record.FilePath, FileMode.OpenOrCreate);
+            _fs = new FileStream(Record.FilePath, FileMode.Create);
             _wt = new BinaryWriter(_fs);
             return 0;
         }

@@ -167,9 +167,9 @@ namespace RenbeTec.DevicePlugin.DAQSim
             {
                 _guiBasicGroupBox.Enabled = false;
             });
-            try
+            System.Threading.Tasks.Task.Run(() =>
             {
-                System.Threading.Tasks.Task.Run(() =>
+                try
                 {
                     // Apply must run before the simulated device starts and before
                     // SamplingInformationChanged is raised, so that listeners read the new port
@@ -197,13 +197,13 @@ namespace RenbeTec.DevicePlugin.DAQSim
                         SetStatus(true);
                         _bgWorker.RunWorkerAsync();
                     }
-                });
-            }
-            catch (Exception ex)
-            {
-                TaskTerminated?.Invoke(this, new AsyncCompletedEventArgs(ex, true, null));
-                Stop();
-            }
+                }
+                catch (Exception ex)
+                {
+                    TaskTerminated?.Invoke(this, new AsyncCompletedEventArgs(ex, true, null));
+                    Stop();
+                }
+            });
         }
         public void Stop()
         {

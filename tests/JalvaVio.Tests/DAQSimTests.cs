@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using RenbeTec.DevicePlugin.Actuator;
 using RenbeTec.DevicePlugin.Common.UI;
+using RenbeTec.DevicePlugin.DAQSim;
 using RenbeTec.WaveformFileEx;
 using Xunit;
 
@@ -153,6 +154,56 @@ namespace JalvaVio.Tests
         }
 
         [Fact]
+        public void RawAIReadsLowerTheBacklogByWhatTheyTakeAndKeepEachChannelInItsSlots()
+        {
+            // Finite: one block of 100 samples on each of two channels.
+            var task = new DAQSimAITask { Mode = AIMode.Finite };
+            task.Channels.Add(new AIChannel(0, 10));
+            task.Channels.Add(new AIChannel(1, 10));
+            task.Start();
+            for (int i = 0; i < 500 && task.AvailableSamples < 100; i++)
+            {
+                Thread.Sleep(10);
+            }
+            var first = new double[2 * 40];
+            task.ReadData(ref first, 40);
+            Assert.Equal(60UL, task.AvailableSamples);
+
+            // 80 asked of the 60 left: channel 1 still starts at slot 80, and none are left.
+            var rest = Enumerable.Repeat(double.NaN, 2 * 80).ToArray();
+            task.ReadData(ref rest, 80);
+            Assert.True(double.IsNaN(rest[60]) && !double.IsNaN(rest[80]));
+            Assert.Equal(0UL, task.AvailableSamples);
+            var none = new double[10, 2];
+            task.ReadData(ref none, 10);
+            Assert.Equal(0UL, task.AvailableSamples);
+            task.Stop();
+        }
+
+        [Fact]
+        public void RawAIRecordReplacesAFileAlreadyAtItsPath()
+        {
+            var bin = Path.GetTempFileName();
+            File.WriteAllBytes(bin, new byte[10000]);
+            var task = new DAQSimAITask { Mode = AIMode.Record, RecordDataType = RenbeTec.DevicePlugin.Common.DataType.Int16 };
+            task.Channels.Add(new AIChannel(0, 10));
+            task.Record.FilePath = bin;
+            task.Record.Length = 0.2;
+            task.Start();
+            bool done = false;
+            for (int i = 0; i < 500 && !done; i++)
+            {
+                Thread.Sleep(10);
+                task.GetRecordStatus(out _, out done);
+            }
+            task.Stop();
+
+            // 0.2 s at 1000 S/s of one Int16 channel.
+            Assert.Equal(400, new FileInfo(bin).Length);
+            File.Delete(bin);
+        }
+
+        [Fact]
         public void AOGeneratesEachWaveTypeWithItsAmplitudeAndOffset()
         {
             var ao = new AnalogOutputPluginActuator(PluginPath, "DAQSim", "0", "Simulation");
@@ -234,6 +285,23 @@ namespace JalvaVio.Tests
             // Each value is held for 5 samples; the block may start anywhere in the 30-sample cycle.
             bool Fits(int shift) => Enumerable.Range(0, 60).All(i => block[i, 0] == p0[(i + shift) / 5 % 3] && block[i, 1] == p1[(i + shift) / 5 % 2]);
             Assert.Contains(Enumerable.Range(0, 30), s => Fits(s));
+        }
+
+        [Fact]
+        public void DynamicDIStartWithNoPortCheckedReportsItAndUnlocksTheSettings()
+        {
+            var ddi = new DynamicDigitalInputPluginActuator(PluginPath, "DAQSim", "0", "Simulation");
+            AsyncCompletedEventArgs end = null;
+            ddi.TaskTerminated += (s, e) => end = e;
+            var ports = Find<CheckedListBox>(ddi, "checkedListBoxPortEnable");
+            for (int i = 0; i < ports.Items.Count; i++)
+            {
+                ports.SetItemChecked(i, false);
+            }
+            ddi.Start();
+
+            UiTest.PumpUntil(() => end != null && Find<GroupBox>(ddi, "_guiBasicGroupBox").Enabled, "the settings stayed locked");
+            Assert.Contains("No DI Port Added!", end.Error.Message);
         }
     }
 }
