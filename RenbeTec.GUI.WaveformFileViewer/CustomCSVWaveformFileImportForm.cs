@@ -58,6 +58,8 @@ namespace RenbeTec.GUI.WaveformFileViewer
 
             var tempPath = _guiDataFileBrowseDialog.FileName;
             _guiFileFullPath.Text = tempPath;
+            // Data parsed from an earlier file no longer belongs to this one.
+            _parsedData = null;
             try
             {
                 System.IO.FileInfo file = new System.IO.FileInfo(tempPath);
@@ -131,7 +133,7 @@ namespace RenbeTec.GUI.WaveformFileViewer
             for (int i = 0; i < _guiChannelInfoView.Rows.Count; i++)
             {
                 // The gain is stored here as a double, while Parse and Load store E6 strings.
-                // GuiOK_Click therefore converts gain cells with Convert.ToString instead of
+                // GuiOK_Click therefore converts gain cells with Convert.ToDouble instead of
                 // casting.
                 _guiChannelInfoView.Rows[i].Cells["ChannelGain"].Value = scale;
             }
@@ -150,7 +152,7 @@ namespace RenbeTec.GUI.WaveformFileViewer
             var rows = System.IO.File.ReadAllLines(_guiFileFullPath.Text).Take(rowCount);
 
             // 数据预览区初始化
-            int colCount = rows.Max(l => l.Split(',').Length);
+            int colCount = rows.Select(l => l.Split(',').Length).DefaultIfEmpty(0).Max();
             _guiPreviewDataGridView.Rows.Clear();
 
             int colWidth = 100;
@@ -381,8 +383,7 @@ namespace RenbeTec.GUI.WaveformFileViewer
                     }
                     try
                     {
-                        var str = Convert.ToString(_guiChannelInfoView.Rows[i].Cells["ChannelGain"].Value, System.Globalization.CultureInfo.InvariantCulture);
-                        channelInfo.Scale = double.Parse(str);
+                        channelInfo.Scale = Convert.ToDouble(_guiChannelInfoView.Rows[i].Cells["ChannelGain"].Value);
                     }
                     catch (Exception ee)
                     {
@@ -409,6 +410,12 @@ namespace RenbeTec.GUI.WaveformFileViewer
                 if (totalDataLength <= 0)
                 {
                     MessageBox.Show("Total data length is invalid.");
+                    return;
+                }
+
+                if (_parsedData == null)
+                {
+                    MessageBox.Show("Data file is not parsed.");
                     return;
                 }
                 GuiCalculatedDataLength_Changed(this, null);

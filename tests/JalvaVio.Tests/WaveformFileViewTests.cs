@@ -45,13 +45,13 @@ namespace JalvaVio.Tests
             return (host, view);
         }
 
-        /// <summary>Runs the action on the next open form whose title matches.</summary>
+        /// <summary>Runs the action on the next open form whose title or type name matches.</summary>
         static void Answer(string title, Action<Form> action)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title && f.Visible);
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => (f.Text == title || f.GetType().Name == title) && f.Visible);
                 if (form == null)
                 {
                     return;
@@ -181,7 +181,7 @@ namespace JalvaVio.Tests
         }
 
         /// <summary>Imports the CSV through the import form: browse, parse, OK.</summary>
-        static void ImportCsv(WaveformFileView view, string csv, Action<Form> beforeParse)
+        static void ImportCsv(WaveformFileView view, string csv, Action<Form> beforeParse, Action<Form> beforeOK = null)
         {
             Answer("Import Custom CSV Waveform File", form =>
             {
@@ -190,6 +190,7 @@ namespace JalvaVio.Tests
                 ((Button)find("_guiBrowseDataFile")).PerformClick();
                 beforeParse(form);
                 ((Button)find("_guiParseButton")).PerformClick();
+                beforeOK?.Invoke(form);
                 ((Button)find("_guiOK")).PerformClick();
             });
             Click(view, "_guiImportCsv");
@@ -230,6 +231,70 @@ namespace JalvaVio.Tests
             var timeView = Play(view);
             AssertPlayed(timeView, 1000, new[] { "a", "b" }, (1, 1.5, 0.5));
             host.Close();
+        }
+
+        [Fact]
+        public void ImportPreviewsAnEmptyCsvAndWritesNothingBeforeAParse()
+        {
+            // An empty CSV is browsed first; then a CSV with data gets a .wvf's sampling
+            // information through Load, and OK is pressed without Parse.
+            var dir = NewFolder();
+            var empty = Path.Combine(dir, "empty.csv");
+            File.WriteAllText(empty, "");
+            var csv = MakeCsv();
+            WriteHeader(Path.Combine(dir, "info.wvf"), Length, DataType.Double, 1);
+            var (host, view) = Host();
+            string shown = null;
+            Answer("Import Custom CSV Waveform File", form =>
+            {
+                Func<string, Button> find = name => (Button)form.Controls.Find(name, true).Single();
+                AnswerOpenDialog(empty);
+                find("_guiBrowseDataFile").PerformClick();
+                AnswerOpenDialog(csv);
+                find("_guiBrowseDataFile").PerformClick();
+                AnswerOpenDialog(Path.Combine(dir, "info.wvf"));
+                find("_guiLoad").PerformClick();
+                Answer("MessageBoxForm", box =>
+                {
+                    shown = Field<string>(box, "msgbox_text");
+                    box.Close();
+                });
+                find("_guiOK").PerformClick();
+                form.Close();
+            });
+            Click(view, "_guiImportCsv");
+
+            Assert.Equal("Data file is not parsed.", shown);
+            Assert.False(File.Exists(Path.ChangeExtension(csv, ".wvf")));
+            host.Close();
+        }
+
+        [Fact]
+        public void ScaleGainAppliedUnderACommaDecimalCultureIsWrittenAsComputed()
+        {
+            var csv = MakeCsv();
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var (host, view) = Host();
+                ImportCsv(view, csv, form => { }, form =>
+                {
+                    var type = (ComboBox)form.Controls.Find("_guiDataType", true).Single();
+                    type.SelectedIndex = type.Items.IndexOf("Int16");
+                    ((NumericUpDown)form.Controls.Find("_guiChannelRange", true).Single()).Value = 10;
+                    ((Button)form.Controls.Find("_guiApplyScaleCoefficient", true).Single()).PerformClick();
+                });
+                host.Close();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            var wvf = new AnalogWaveformFile(Path.ChangeExtension(csv, ".wvf"), FileOperation.Read);
+            Assert.Equal(10 / 32767.0, wvf.Channels[0].Scale, 12);
+            wvf.Close();
         }
 
         [Theory]
