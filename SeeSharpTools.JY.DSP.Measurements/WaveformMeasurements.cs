@@ -1918,23 +1918,23 @@ namespace SeeSharpTools.JY.DSP.Measurements
                             {
                                 double min = 0, max = 0;
                                 GetRegionMaxMin(waveforms[n], e_preStartTime, pre_endTime, dt, ref max, ref min);                            
-                                // Percentages are clamped at zero. Example: max 0.7, low level
-                                // 0.5, amplitude 5 gives 4% overshoot.
-                                preTransitionInfos[n].Overshoot = Math.Max(0, 100 * (max - lowLevel) / amplitude[n]);
-                                preTransitionInfos[n].Undershoot = Math.Max(0, 100 * (lowLevel - min) / amplitude[n]);
+                                // Percentages of the amplitude beyond the state level, clamped at
+                                // zero. Example: max 0.7, low state 0.5, amplitude 5 gives 4%.
+                                preTransitionInfos[n].Overshoot = Math.Max(0, 100 * (max - lower[n]) / amplitude[n]);
+                                preTransitionInfos[n].Undershoot = Math.Max(0, 100 * (lower[n] - min) / amplitude[n]);
                                 GetRegionMaxMin(waveforms[n], post_startTime, post_endTime, dt, ref max, ref min);                                                                                            
-                                posTransitionInfos[n].Overshoot = Math.Max(0, 100 * (max - highLevel) / amplitude[n]);
-                                posTransitionInfos[n].Undershoot = Math.Max(0, 100 * (highLevel - min) / amplitude[n]);                                
+                                posTransitionInfos[n].Overshoot = Math.Max(0, 100 * (max - upper[n]) / amplitude[n]);
+                                posTransitionInfos[n].Undershoot = Math.Max(0, 100 * (upper[n] - min) / amplitude[n]);                                
                             }
                             else
                             {
                                 double min = 0, max = 0;
                                 GetRegionMaxMin(waveforms[n], e_preStartTime, pre_endTime, dt, ref max, ref min);
-                                preTransitionInfos[n].Overshoot = Math.Max(0, 100 * (max - highLevel) / amplitude[n]);
-                                preTransitionInfos[n].Undershoot = Math.Max(0, 100 * (highLevel - min) / amplitude[n]);
+                                preTransitionInfos[n].Overshoot = Math.Max(0, 100 * (max - upper[n]) / amplitude[n]);
+                                preTransitionInfos[n].Undershoot = Math.Max(0, 100 * (upper[n] - min) / amplitude[n]);
                                 GetRegionMaxMin(waveforms[n], post_startTime, post_endTime, dt, ref max, ref min);                                
-                                posTransitionInfos[n].Overshoot = Math.Max(0, 100 * (max - lowLevel) / amplitude[n]);
-                                posTransitionInfos[n].Undershoot = Math.Max(0, 100 * (lowLevel - min) / amplitude[n]);
+                                posTransitionInfos[n].Overshoot = Math.Max(0, 100 * (max - lower[n]) / amplitude[n]);
+                                posTransitionInfos[n].Undershoot = Math.Max(0, 100 * (lower[n] - min) / amplitude[n]);
                             }
                         }
 

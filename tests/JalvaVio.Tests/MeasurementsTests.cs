@@ -150,12 +150,14 @@ namespace JalvaVio.Tests
         public void TransitionMeasurement_GivesRiseTimeAndSlope()
         {
             WaveformMeasurements.TransitionMeasurement(Trapezoid(5, 20), Dt, Histogram, EdgePolarity.Rising, Percent, 1,
-                out double slope, out double duration, out _, out _, out var info);
+                out double slope, out double duration, out var pre, out var post, out var info);
             // 10 % to 90 % of a 20-sample ramp takes 16 samples.
             Assert.Equal(16 * Dt, duration, 12);
             Assert.Equal(4 / (16 * Dt), slope, 3);
             Assert.Equal((LowSamples + 2) * Dt, info.StartTime, 12);
             Assert.Equal((LowSamples + 18) * Dt, info.EndTime, 12);
+            // A clean edge neither dips below its low state before it nor passes its high state after.
+            Assert.Equal((0.0, 0.0), (pre.Undershoot, post.Overshoot));
         }
     }
 }
