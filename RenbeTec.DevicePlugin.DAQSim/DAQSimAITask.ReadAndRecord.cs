@@ -135,8 +135,8 @@ namespace RenbeTec.DevicePlugin.DAQSim
                 throw new Exception("ReadDataFailed");
             }
 
-            // This is an unsigned subtraction, so it stops at zero when samplesPerChannel is
-            // larger than AvailableSamples.
+            // The count goes down by what was asked for, but never below zero, as in the 1-D
+            // overload.
             AvailableSamples -= Math.Min(AvailableSamples, (ulong)samplesPerChannel);
         }
 
